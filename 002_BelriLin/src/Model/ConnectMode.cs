@@ -1,0 +1,12 @@
+namespace BelriLin.Model
+{
+    /// <summary>
+    /// How a phone is attached; NONE when it is not connected.
+    /// </summary>
+    public enum ConnectMode
+    {
+        USB,
+        WIFI,
+        NONE,
+    }
+}
