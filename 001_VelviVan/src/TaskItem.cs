@@ -165,11 +165,11 @@ namespace VelviVan
                 // Uninstall progress is simulated: one step per tick, so about 9.9 s at the
                 // default 100 ms interval before step 99.
                 i++;
-                // At step 99 the bar holds while the worker still reports Working. Any other
+                // At step 99 the bar holds while the worker still reports Start. Any other
                 // status jumps the counter to 100 so the result is shown.
                 if (i == 99)
                 {
-                    if (df.Status == DownFile.DownStatus.Working)
+                    if (df.Status == DownFile.DownStatus.Start)
                     {
                         return;
                     }
@@ -195,11 +195,11 @@ namespace VelviVan
 
             switch (df.Status)
             {
-                case DownFile.DownStatus.Working:
+                case DownFile.DownStatus.Start:
                     lbMsg.Text = df.BytesReceived + "KB/" + df.TotalBytesToReceive + "KB";
 
                     break;
-                case DownFile.DownStatus.Success:
+                case DownFile.DownStatus.Stop:
                     // Each terminal case turns the timer off, so the status record is written once
                     // per outcome.
                     timer1.Enabled = false;
@@ -215,7 +215,7 @@ namespace VelviVan
                     timer1.Enabled = false;
                     UpdateXmlDate(CurrentTask, "Error:" + df.Error);
                     break;
-                case DownFile.DownStatus.OverTime:
+                case DownFile.DownStatus.TimeOut:
                     lbMsg.Text = "下载超时";
                     timer1.Enabled = false;
                     UpdateXmlDate(CurrentTask, "Error:下载超时");
@@ -263,9 +263,9 @@ namespace VelviVan
         /// <param name="obj"></param>
         private void UnInstallApk(object obj)
         {
-            // Setting Working first keeps the timer holding at step 99 until this thread sets
+            // Setting Start first keeps the timer holding at step 99 until this thread sets
             // Finish or Error.
-            df.Status = DownFile.DownStatus.Working;
+            df.Status = DownFile.DownStatus.Start;
             WebToPC Task = obj as WebToPC;
             if (Task == null) return;
             if (!string.IsNullOrEmpty(GetUsbConn()))

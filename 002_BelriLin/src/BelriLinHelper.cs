@@ -11,26 +11,6 @@ using Microsoft.Win32;
 
 namespace BelriLin
 {
-    #region UserAdd
-    /// <summary>
-    /// 操作OS位
-    /// </summary>
-    public enum OSBit
-    {
-        OSX64,
-        OSX86
-    }
-    /// <summary>
-    /// 操作系统版本
-    /// </summary>
-    public enum OSVersion
-    {
-        WindowsXP,
-        WindowsVista,
-        Windows7,
-        Windows8
-    }
-    #endregion
     /// <summary>
     /// 获取最新版本的地址及MSI路径等数据
     /// </summary>

@@ -250,11 +250,26 @@ namespace BelriLin
 
         public string AndroidVersion { get => androidVersion; set => androidVersion = value; }
         public string WhoMarket { get => whoMarket; set => whoMarket = value; }
+
+        /// <summary>
+        /// adb 序列号
+        /// </summary>
+        public string AdbName { get; set; }
         #endregion
         #region Methed
         public Phone()
  	    {
 	    }
+
+        /// <summary>
+        /// 从手机端安豆苗读取手机信息
+        /// </summary>
+        public Phone(string address, string adbName)
+        {
+            Address = address;
+            AdbName = adbName;
+            GetPhoneInfo(BelriLinHelper.GetStringToUrl(address + BelriLinHelper.PhoneInfoUrl), this);
+        }
 
         public static void GetPhoneInfo(string PhoneInfoString,Phone phoneInfo)
         {

@@ -620,6 +620,7 @@ namespace VelviVan
                             }
                             File.Delete(FilePath);
                             File.AppendAllText(FilePath, DownLoadString);
+                            ri.ResourceContect = DownLoadString;
                         }
                         if (TalvirenAdbHelper.PushData(CurrentPhone.AdbName, FilePath, ri.PhonePath, IsMorePhone))
                         {
@@ -1403,7 +1404,7 @@ namespace VelviVan
 
                 bool isCheckDriver = false;
                 DeviceInfo.STATE state = mDeviceMgr.DetectDeviceState(CurrentAndroidDevice, ref isCheckDriver);
-                if (state == DeviceInfo.STATE.OFFLINE || (state == DeviceInfo.STATE.NOTCONNECTED && adbState == DeviceProperties.CompatibleIdItem.DriverState.Problem))
+                if (state == DeviceInfo.STATE.OFFLINE || (state == DeviceInfo.STATE.NOTCONNECTED && adbState == DeviceProperties.CompatibleIdItem.DriverState.FailedInstall))
                 {
                     mDeviceMgr.mService.RestartAdb();
                     state = mDeviceMgr.DetectDeviceState(CurrentAndroidDevice, ref isCheckDriver);
@@ -1568,7 +1569,7 @@ namespace VelviVan
         {
             BelriLin.Utility.Log.WriteLog("[DownDriver]:DownLoad Driver");
             //检测是否为64位系统
-            if (WindowsHelper.GetWindowsBit() == OSBit.x64OSBit)
+            if (WindowsHelper.GetWindowsBit() == OSBit.OS64Bits)
             {
                 BelriLin.Utility.Log.WriteLog("[DownDriver]:Don't support 64Bits ");
                 MessageBox.Show("安豆苗当前暂时只支持32位系统自动安装驱动", "安豆苗提示");
@@ -1655,7 +1656,7 @@ namespace VelviVan
                         //获取驱动id
                         foreach (DeviceProperties.CompatibleIdItem item in deviceProper.compatibleIdList)
                         {
-                            if (item.installedState != DeviceProperties.CompatibleIdItem.DriverState.Ok && item.installedState != DeviceProperties.CompatibleIdItem.DriverState.Problem)
+                            if (item.installedState != DeviceProperties.CompatibleIdItem.DriverState.Installed && item.installedState != DeviceProperties.CompatibleIdItem.DriverState.FailedInstall)
                             {
                                 instanceID = item.instanceId.Substring(0, item.instanceId.LastIndexOf('\\'));
                             }

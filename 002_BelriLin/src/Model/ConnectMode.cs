@@ -5,8 +5,8 @@ namespace BelriLin.Model
     /// </summary>
     public enum ConnectMode
     {
-        USB,
-        WIFI,
+        Usb,
+        Wifi,
         NONE,
     }
 }

@@ -1,0 +1,56 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using System.Xml;
+
+namespace BelriLin.Model
+{
+    /// <summary>
+    /// 关闭窗口时的选择，保存在 config.xml
+    /// </summary>
+    public class ConfigInfo
+    {
+        /// <summary>
+        /// 不再提示，总按保存的选择关闭
+        /// </summary>
+        public bool Alway;
+        /// <summary>
+        /// 退出程序，否则最小化到托盘
+        /// </summary>
+        public bool IsClose;
+
+        private static string ConfigPath
+        {
+            get { return Path.Combine(Application.StartupPath, "config.xml"); }
+        }
+
+        public ConfigInfo()
+        {
+            try
+            {
+                XmlDocument xmlDoc = Load();
+                Alway = Convert.ToBoolean(xmlDoc.DocumentElement["Alway"].GetAttribute("value"));
+                IsClose = Convert.ToBoolean(xmlDoc.DocumentElement["IsClose"].GetAttribute("value"));
+            }
+            catch
+            {
+            }
+        }
+
+        public void SavaConfig()
+        {
+            XmlDocument xmlDoc = Load();
+            xmlDoc.DocumentElement["Alway"].SetAttribute("value", Alway.ToString());
+            xmlDoc.DocumentElement["IsClose"].SetAttribute("value", IsClose.ToString());
+            xmlDoc.Save(ConfigPath);
+        }
+
+        private static XmlDocument Load()
+        {
+            XmlDocument xmlDoc = new XmlDocument();
+            xmlDoc.XmlResolver = null;
+            xmlDoc.Load(ConfigPath);
+            return xmlDoc;
+        }
+    }
+}
