@@ -510,8 +510,8 @@ namespace VelviVan
         /// <returns></returns>
         private string GetUsbConn()
         {
-            // Callers only test whether the result is empty. When several devices are available,
-            // the first one's name is returned.
+            // The first device's name is returned and kept in UsbPhoneDevices, which the install,
+            // push and uninstall commands name.
             DeviceMgr DM = DeviceMgr.GetInstance();
             List<DeviceInfo> devs = DM.mService.GetAvailableDevices();
 
@@ -524,7 +524,7 @@ namespace VelviVan
             {
                 return "";
             }
-            return devs[0].Name;
+            return UsbPhoneDevices = devs[0].Name;
         }
 
         private delegate void InvokeDelegateObject(object txt);

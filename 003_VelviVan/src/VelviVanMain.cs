@@ -189,8 +189,14 @@ namespace VelviVan
         }
         #endregion
 
+        /// <summary>
+        /// 启动参数：网页上的 andos:// 下载链接
+        /// </summary>
+        private string[] Args;
+
         public VelviVanMain(string[] args)
         {
+            Args = args;
             InitializeComponent();           
         }
 
@@ -279,6 +285,13 @@ namespace VelviVan
             AndroidList = new List<AndroidDevice>();
             //界面初始始化
             taskbarForm = new TaskbarForm();
+            foreach (string arg in Args)
+            {
+                WebToPC wp = new WebToPC(arg);
+                if (string.IsNullOrEmpty(wp.DownUrl)) continue;
+                taskbarForm.AddTask(new TaskItem(wp));
+                taskbarForm.ShowForm(true);
+            }
             //登入注册表
             Thread threadLoadRegedit = new Thread(RegeditHelper.Regedit);
             threadLoadRegedit.IsBackground = true;
