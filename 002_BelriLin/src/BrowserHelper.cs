@@ -1,3 +1,4 @@
+using System;
 using System.Diagnostics;
 using Microsoft.Win32;
 
@@ -27,8 +28,16 @@ namespace BelriLin
             }
         }
 
+        /// <summary>
+        /// 用默认浏览器打开；Mono 在 Linux 上不能按网址启动程序，交给 xdg-open
+        /// </summary>
         public static void BrowserOpen(string url)
         {
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                Process.Start(new ProcessStartInfo("xdg-open", "\"" + url + "\"") { UseShellExecute = false });
+                return;
+            }
             Process.Start(url);
         }
     }

@@ -26,7 +26,7 @@ namespace Standins
             {
                 case "devices":
                     Console.WriteLine("List of devices attached");
-                    if (phone.VisibleToAdb) Console.WriteLine(phone.Serial + "\tdevice");
+                    if (phone.VisibleToAdb) Console.WriteLine(phone.Serial + "\t" + phone.Get("mode", "device"));
                     Console.WriteLine();
                     return 0;
                 case "kill-server":
@@ -38,6 +38,11 @@ namespace Standins
             if (!phone.VisibleToAdb || (serial != null && serial != phone.Serial))
             {
                 Console.Error.WriteLine(serial == null ? "error: no devices/emulators found" : "error: device '" + serial + "' not found");
+                return 1;
+            }
+            if (phone.Get("mode", "device") != "device")
+            {
+                Console.Error.WriteLine("error: device " + phone.Get("mode", "device"));
                 return 1;
             }
             switch (cmd)

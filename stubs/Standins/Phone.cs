@@ -3,6 +3,7 @@
 //   usb, debug, driver, app, forward  "on" or "off": plugged in, USB debugging, ADB driver
 //                                      installed on the PC, phone app running, adb forward set
 //   serial, model                      text
+//   mode                               what adb says of the phone: device (default), offline, recovery
 //   packages/<name>.apk                installed apps;  sdcard/  the phone's /sdcard
 //   contacts.vcf, messages.txt         contacts (vCards) and messages (a line each)
 //   scans.txt                          media scans the phone app was asked for

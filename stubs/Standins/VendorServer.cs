@@ -96,11 +96,12 @@ namespace Standins
             StringBuilder inf = new StringBuilder("[Version]\r\nSignature=\"$Windows NT$\"\r\nClass=AndroidUsbDeviceClass\r\n\r\n[Google.NTx86]\r\n");
             inf.Append("%CompositeAdbInterface% = USB_Install, USB\\VID_18D1&PID_4EE2&MI_01\r\n");
             while (inf.Length < 2000) inf.Append("; WinUSB-based driver for the Android debug bridge interface\r\n");
-            byte[] payload = Enumerable.Range(0, 120000).Select(i => (byte)(i * 7 % 253)).ToArray();
+            byte[] payload = new byte[120000];
+            new Random(7).NextBytes(payload);
             return Zip(z =>
             {
                 Add(z, Inf, inf.ToString());
-                using (Stream s = z.CreateEntry("usb_driver/WinUSBCoInstaller2.dll", CompressionLevel.NoCompression).Open()) s.Write(payload, 0, payload.Length);
+                using (Stream s = z.CreateEntry("usb_driver/WinUSBCoInstaller2.dll").Open()) s.Write(payload, 0, payload.Length);
             });
         }
 
