@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.IO;
+using System.Web;
 using System.Windows.Forms;
 using System.Xml;
 using BelriLin;
@@ -74,10 +75,8 @@ namespace VelviVan
             {
                 XmlElement xe = node as XmlElement;
                 if (xe == null) continue;
-                WebToPC wp = new WebToPC();
-                wp.FileName = xe.GetAttribute("N");
-                wp.DownUrl = xe.GetAttribute("D");
-                wp.FileType = xe.GetAttribute("T");
+                // 按网页链接的格式还原任务，类型、扩展名和手机目录由 WebToPC 给出
+                WebToPC wp = new WebToPC("andos://D=" + HttpUtility.UrlEncode(xe.GetAttribute("D")) + "&N=" + HttpUtility.UrlEncode(xe.GetAttribute("N")) + "&T=" + xe.GetAttribute("T"));
                 wp.LocalFilePath = xe.GetAttribute("SL");
                 wp.PhoneFilePath = xe.GetAttribute("SP");
                 wp.Status = xe.GetAttribute("S");

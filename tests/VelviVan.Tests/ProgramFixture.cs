@@ -94,6 +94,21 @@ namespace VelviVan.Tests
             return phone;
         }
 
+        /// <summary>A phone that already has the phone app.</summary>
+        public Phone ResetPhoneWithApp(params string[] settings)
+        {
+            Phone phone = ResetPhone(settings);
+            File.WriteAllBytes(phone.PackageFile(Phone.AppPackage), Phone.BuildApk(Phone.AppPackage));
+            return phone;
+        }
+
+        public static string NewFolder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "vvtest-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            return folder + "/";
+        }
+
         public void SetVendor(string key, string value)
         {
             Directory.CreateDirectory(Path.Combine(StandinDir, "vendor"));
