@@ -56,6 +56,7 @@ namespace VelviVan.Tests
             Process.Start("chmod", "+x '" + browser + "'").WaitForExit();
             Environment.SetEnvironmentVariable("PATH", StandinDir + ":" + Environment.GetEnvironmentVariable("PATH"));
 
+            Assert.False(Listening(18080) || Listening(2012), "another stand-in server holds port 18080 or 2012");
             server = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(built, "standin.exe") + "\" serve") { UseShellExecute = false });
             WebRequest.DefaultWebProxy = new WebProxy(VendorServer.Proxy, true, new[] { "127.0.0.1", "localhost" });
             Assert.True(Ui.WaitFor(() => Listening(18080) && Listening(2012), 30), "stand-in server did not start");
@@ -86,7 +87,18 @@ namespace VelviVan.Tests
         /// <summary>A new phone with its defaults, then settings such as "debug=off".</summary>
         public Phone ResetPhone(params string[] settings)
         {
-            if (Directory.Exists(Path.Combine(StandinDir, "phone"))) Directory.Delete(Path.Combine(StandinDir, "phone"), true);
+            // A push the last test's window started may still be writing into the old phone.
+            for (int i = 0; Directory.Exists(Path.Combine(StandinDir, "phone")); i++)
+            {
+                try
+                {
+                    Directory.Delete(Path.Combine(StandinDir, "phone"), true);
+                }
+                catch (IOException) when (i < 10)
+                {
+                    Thread.Sleep(200);
+                }
+            }
             Phone phone = new Phone();
             foreach (string setting in settings) phone.Set(setting.Split('=')[0], setting.Split('=')[1]);
             File.Delete(Path.Combine(ProgramDir, "DL.xml"));

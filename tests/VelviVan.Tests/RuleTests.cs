@@ -1,0 +1,123 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Resources;
+using System.Xml.Linq;
+using BelriLin;
+using BelriLin.DeviceMgr;
+using Xunit;
+using Phone = Standins.Phone;
+
+namespace VelviVan.Tests
+{
+    [Collection("program")]
+    public class RuleTests
+    {
+        private static readonly ResourceManager Messages = new ResourceManager("BelriLin.Properties.Resources", typeof(Service).Assembly);
+        private readonly ProgramFixture program;
+
+        public RuleTests(ProgramFixture program)
+        {
+            this.program = program;
+        }
+
+        [Theory]
+        [InlineData("Failure [INSTALL_PARSE_FAILED_NOT_APK]", "INSTALL_PARSE_FAILED_NOT_APK")]
+        [InlineData("Failure [INSTALL_FAILED_DUPLICATE_PACKAGE] after INSTALL_FAILED_ALREADY_EXISTS", "INSTALL_FAILED_ALREADY_EXISTS")]
+        [InlineData("adb: error: No space left on device", "INSTALL_FAILED_INSUFFICIENT_STORAGE")]
+        [InlineData("error: device offline", "INSTALL_FAILED_DEVICE_OFFLINE")]
+        [InlineData("Success", null)]
+        [InlineData(null, null)]
+        public void InstallOutputMapsToTheFirstKnownFailure(string output, string code)
+        {
+            object[] args = { output, "" };
+            bool found = (bool)Service.GetInstance().Call("FindInstallError", args);
+            Assert.Equal(code != null, found);
+            Assert.Equal(code == null ? null : Messages.GetString(code), args[1]);
+        }
+
+        [Fact]
+        public void InstallApkRefusesOtherFilesAndReportsAdbsFailure()
+        {
+            Phone phone = program.ResetPhone();
+            string folder = ProgramFixture.NewFolder();
+            File.WriteAllBytes(folder + "notes.apk", File.ReadAllBytes(phone.PackageFile("com.example.notes")));
+            File.WriteAllText(folder + "notes.txt", "");
+            Service service = Service.GetInstance();
+            Assert.Equal("不是有效的APK文件", service.InstallApk(folder + "notes.txt", false, false));
+            Assert.Equal(Messages.GetString("INSTALL_FAILED_ALREADY_EXISTS"), service.InstallApk(folder + "notes.apk", false, false));
+            Assert.Equal("success", service.InstallApk(folder + "notes.apk", true, false));
+        }
+
+        [Theory]
+        [InlineData("com.example.notes", "success", false)]
+        [InlineData("com.example.notes;reboot", "", true)]
+        public void UninstallTakesOnlyAPackageName(string package, string result, bool kept)
+        {
+            Phone phone = program.ResetPhone();
+            Assert.Equal(result, Service.GetInstance().UnInstallApp(phone.Serial, package, false));
+            Assert.Equal(kept, phone.Packages.Contains("com.example.notes"));
+        }
+
+        [Theory]
+        [InlineData("drop.apk", true)]
+        [InlineData("drop.APK", false)]
+        public void AppsInstallTakesOnlyTheApkExtension(string name, bool installed)
+        {
+            Phone phone = program.ResetPhone();
+            string file = ProgramFixture.NewFolder() + name;
+            File.WriteAllBytes(file, Phone.BuildApk("com.example.drop"));
+            Assert.Equal(installed, Apps.AppsInstall(phone.Serial, file, false, false));
+            Assert.Equal(installed, phone.Packages.Contains("com.example.drop"));
+        }
+
+        [Fact]
+        public void ResourceListKeepsCommonEntriesAndTheMarketsOwnButNoNullChildren()
+        {
+            string file = ProgramFixture.NewFolder() + "webapi.xml";
+            File.WriteAllText(file, "<webapi><common><push name=\"all\" url=\"http://r.example/a?x=1@y=2\" phonepath=\"/sdcard/a/all.xml\" child=\"0\" />"
+                + "<push name=\"skipped\" url=\"u\" phonepath=\"/sdcard/a/s.xml\" child=\"null\" /></common>"
+                + "<!-- markets --><market id=\"mine\"><push name=\"mine\" url=\"u\" phonepath=\"/sdcard/b/mine.xml\" child=\"1\" childwhere=\"type=w@size=s\" /></market>"
+                + "<market id=\"other\"><push name=\"other\" url=\"u\" phonepath=\"/sdcard/c/other.xml\" child=\"0\" /></market></webapi>");
+            ResourceInterface[] list = ResourceInterface.GetListRI(file, "mine").ToArray();
+            Assert.Equal(new[] { "all", "mine" }, list.Select(r => r.ResourceName));
+            Assert.Equal("http://r.example/a?x=1&y=2", list[0].ResourceUrl);
+            Assert.Equal("/sdcard/b", list[1].PhonePath);
+            Assert.Equal("mine.xml", list[1].ResourceFileName);
+            Assert.True(list[1].HasChild);
+            Assert.Equal("type=w&size=s", list[1].ChildWhere);
+        }
+
+        [Fact]
+        public void XmlRecordsAreUpdatedAndDeletedByTheirKey()
+        {
+            string file = ProgramFixture.NewFolder() + "DL.xml";
+            XmlHelper.UpdXmlElement(file, "DL", "N", "a", "S", "Finish");
+            Assert.Empty(XDocument.Load(file).Root.Elements());
+            File.WriteAllText(file, "<DL><D N=\"a\" S=\"Start\" /><!-- note --><D N=\"b\" S=\"Start\" /><D N=\"a\" S=\"Start\" /></DL>");
+            XmlHelper.UpdXmlElement(file, "DL", "N", "a", "S", "Finish");
+            Assert.Equal(new[] { "Finish", "Start", "Finish" }, XDocument.Load(file).Root.Elements().Select(e => (string)e.Attribute("S")));
+            XmlHelper.DelXmlElement(file, "DL", "N", "a");
+            Assert.Equal(new[] { "b" }, XDocument.Load(file).Root.Elements().Select(e => (string)e.Attribute("N")));
+        }
+
+        [Fact]
+        public void DownloadNeedsAnAddressAndAPathAndTimesOutWithoutData()
+        {
+            string file = ProgramFixture.NewFolder() + "file";
+            DownFile noUrl = new DownFile("", file);
+            Assert.Equal(DownFile.DownStatus.Error, noUrl.Status);
+            Assert.Equal("下载链接不能为空", noUrl.Error);
+            Assert.Equal("保存地址不能为空", new DownFile("http://127.0.0.1:1/", "").Error);
+
+            TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
+            silent.Start();
+            DownFile quiet = new DownFile("http://127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port + "/file", file, 1);
+            Assert.Equal(DownFile.DownStatus.Start, quiet.Status);
+            Assert.True(Ui.WaitFor(() => quiet.Status == DownFile.DownStatus.TimeOut, 10));
+            silent.Stop();
+        }
+    }
+}
