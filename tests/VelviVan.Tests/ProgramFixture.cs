@@ -150,8 +150,21 @@ namespace VelviVan.Tests
     /// <summary>Drives the forms: pumps messages while waiting, and reaches their private parts.</summary>
     public static class Ui
     {
+        /// <summary>
+        /// As under Application.Run, events of asynchronous work come back on the window's thread,
+        /// not through xunit's own context.
+        /// </summary>
+        public static void AsTheProgram()
+        {
+            if (!(SynchronizationContext.Current is WindowsFormsSynchronizationContext))
+            {
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            }
+        }
+
         public static bool WaitFor(Func<bool> condition, int seconds = 60)
         {
+            AsTheProgram();
             DateTime end = DateTime.Now.AddSeconds(seconds);
             while (DateTime.Now < end)
             {
@@ -195,6 +208,7 @@ namespace VelviVan.Tests
         /// <summary>Starts the program's main window with these arguments.</summary>
         public static VelviVanMain Start(params string[] args)
         {
+            AsTheProgram();
             VelviVanMain main = new VelviVanMain(args);
             main.Show();
             return main;

@@ -108,6 +108,7 @@ namespace VelviVan.Tests
                 new XElement("D", new XAttribute("N", "vvtestold"), new XAttribute("D", "http://downloads.example/apps/vvtestold.apk"), new XAttribute("T", "apk"), new XAttribute("SL", done), new XAttribute("SP", "apk"), new XAttribute("S", "Finish")),
                 new XElement("D", new XAttribute("N", "vvtestagain"), new XAttribute("D", "http://downloads.example/apps/vvtestagain.apk"), new XAttribute("T", "apk"), new XAttribute("SL", ""), new XAttribute("SP", "apk"), new XAttribute("S", "Error:下载超时")))).Save(DlXml);
 
+            Ui.AsTheProgram();
             TaskbarForm taskbar = new TaskbarForm();
             taskbar.ShowForm(true);
             Application.DoEvents();
@@ -135,6 +136,7 @@ namespace VelviVan.Tests
             Directory.CreateDirectory(folder);
             File.WriteAllText(Path.Combine(folder, "vvtestgame.apk"), "");
             File.WriteAllText(Path.Combine(folder, "vvtestgame(1).apk"), "");
+            Ui.AsTheProgram();
             TaskItem task = new TaskItem(new WebToPC(Link("http://downloads.example/apps/vvtestgame.apk", "vvtestgame", "apk")));
             Assert.Equal("vvtestgame(2)", task.Get<Label>("lbName").Text);
             task.Dispose();
