@@ -87,18 +87,7 @@ namespace VelviVan.Tests
         /// <summary>A new phone with its defaults, then settings such as "debug=off".</summary>
         public Phone ResetPhone(params string[] settings)
         {
-            // A push the last test's window started may still be writing into the old phone.
-            for (int i = 0; Directory.Exists(Path.Combine(StandinDir, "phone")); i++)
-            {
-                try
-                {
-                    Directory.Delete(Path.Combine(StandinDir, "phone"), true);
-                }
-                catch (IOException) when (i < 10)
-                {
-                    Thread.Sleep(200);
-                }
-            }
+            DeleteTree(Path.Combine(StandinDir, "phone"));
             Phone phone = new Phone();
             foreach (string setting in settings) phone.Set(setting.Split('=')[0], setting.Split('=')[1]);
             File.Delete(Path.Combine(ProgramDir, "DL.xml"));
@@ -121,6 +110,22 @@ namespace VelviVan.Tests
             return folder + "/";
         }
 
+        /// <summary>A push the last test's window started may still be writing into the folder.</summary>
+        private static void DeleteTree(string folder)
+        {
+            for (int i = 0; Directory.Exists(folder); i++)
+            {
+                try
+                {
+                    Directory.Delete(folder, true);
+                }
+                catch (IOException) when (i < 10)
+                {
+                    Thread.Sleep(200);
+                }
+            }
+        }
+
         public void SetVendor(string key, string value)
         {
             Directory.CreateDirectory(Path.Combine(StandinDir, "vendor"));
@@ -141,9 +146,9 @@ namespace VelviVan.Tests
             foreach (string path in added)
             {
                 if (File.Exists(path)) File.Delete(path);
-                if (Directory.Exists(path)) Directory.Delete(path, true);
+                DeleteTree(path);
             }
-            Directory.Delete(StandinDir, true);
+            DeleteTree(StandinDir);
         }
     }
 

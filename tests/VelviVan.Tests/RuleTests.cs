@@ -81,7 +81,12 @@ namespace VelviVan.Tests
                 + "<push name=\"skipped\" url=\"u\" phonepath=\"/sdcard/a/s.xml\" child=\"null\" /></common>"
                 + "<!-- markets --><market id=\"mine\"><push name=\"mine\" url=\"u\" phonepath=\"/sdcard/b/mine.xml\" child=\"1\" childwhere=\"type=w@size=s\" /></market>"
                 + "<market id=\"other\"><push name=\"other\" url=\"u\" phonepath=\"/sdcard/c/other.xml\" child=\"0\" /></market></webapi>");
+            // GetListRI also fetches a fresh webapi.zip for the next run: the test waits for it.
+            string stored = Path.Combine(ProgramFixture.ProgramDir, "File", "webapi.zip");
+            File.Delete(stored);
+            Ui.AsTheProgram();
             ResourceInterface[] list = ResourceInterface.GetListRI(file, "mine").ToArray();
+            Assert.True(Ui.WaitFor(() => File.Exists(stored), 30));
             Assert.Equal(new[] { "all", "mine" }, list.Select(r => r.ResourceName));
             Assert.Equal("http://r.example/a?x=1&y=2", list[0].ResourceUrl);
             Assert.Equal("/sdcard/b", list[1].PhonePath);

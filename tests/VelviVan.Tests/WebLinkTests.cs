@@ -139,6 +139,7 @@ namespace VelviVan.Tests
             Ui.AsTheProgram();
             TaskItem task = new TaskItem(new WebToPC(Link("http://downloads.example/apps/vvtestgame.apk", "vvtestgame", "apk")));
             Assert.Equal("vvtestgame(2)", task.Get<Label>("lbName").Text);
+            Assert.True(Ui.WaitFor(() => task.Get<DownFile>("df").Status == DownFile.DownStatus.Finish));
             task.Dispose();
         }
 
