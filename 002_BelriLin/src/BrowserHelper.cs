@@ -29,7 +29,7 @@ namespace BelriLin
         }
 
         /// <summary>
-        /// 用默认浏览器打开；Mono 在 Linux 上不能按网址启动程序，交给 xdg-open
+        /// 用默认浏览器打开网址，或用默认程序打开文件；Mono 在 Linux 上不能按网址或文件启动程序，交给 xdg-open
         /// </summary>
         public static void BrowserOpen(string url)
         {

@@ -2157,7 +2157,7 @@ namespace VelviVan
                         BelriLin.Utility.Log.WriteImportLog("\r\n\r\n\r\n\r\n");
                         if (Importlog > 0)
                         {
-                            Process.Start(Config.GetImportLogFile());
+                            BrowserHelper.BrowserOpen(Config.GetImportLogFile());
                         }
                         CallbackMessageEventArgs A_3 = new CallbackMessageEventArgs("ImportUI");
                         A_3.obj = "MsgA";

@@ -49,12 +49,18 @@ namespace VelviVan.Tests
             File.WriteAllText(folder + MessagesFile, "13800000003\t你好\n");
             Directory.CreateDirectory(folder + "apk");
             File.WriteAllBytes(folder + "apk/extra.apk", Phone.BuildApk("com.example.extra"));
+            File.WriteAllBytes(folder + "apk/notes.apk", Phone.BuildApk("com.example.notes"));
             VelviVanMain main = Ui.Connect();
             main.Get<TextBox>("TbRestoreImportPath").Text = folder;
             main.Press("BtnImport_Click");
             main.Press("BtnRestoreImport_Click");
             Assert.True(Ui.WaitFor(() => main.IsReport));
+            Assert.Equal("共2个应用,还原失败1个应用", main.Get<Label>("LbImportA").Text);
             Ui.Close(main);
+
+            // The phone already has notes: its failure is logged and the log handed to the desktop's opener.
+            Assert.True(Ui.WaitFor(() => File.Exists(program.Opened), 10));
+            Assert.Contains(Config.GetImportLogFile(), File.ReadAllText(program.Opened));
 
             Assert.Equal(3, phone.Contacts.Length);
             Assert.Contains("13800000003\t你好", phone.Messages);
