@@ -119,6 +119,7 @@ namespace VelviVan.Tests
 
             TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
             silent.Start();
+            Ui.AsTheProgram();
             DownFile quiet = new DownFile("http://127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port + "/file", file, 1);
             Assert.Equal(DownFile.DownStatus.Start, quiet.Status);
             Assert.True(Ui.WaitFor(() => quiet.Status == DownFile.DownStatus.TimeOut, 10));

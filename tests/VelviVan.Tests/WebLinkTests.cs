@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml;
 using System.Xml.Linq;
 using BelriLin;
 using Xunit;
@@ -29,10 +30,18 @@ namespace VelviVan.Tests
             get { return Path.Combine(ProgramFixture.ProgramDir, "DL.xml"); }
         }
 
+        /// <summary>A task's status in DL.xml; none while an install thread is still writing the file.</summary>
         private static string Status(string name)
         {
-            XElement record = XDocument.Load(DlXml).Root.Elements("D").SingleOrDefault(d => (string)d.Attribute("N") == name);
-            return record == null ? null : (string)record.Attribute("S");
+            try
+            {
+                XElement record = XDocument.Load(DlXml).Root.Elements("D").SingleOrDefault(d => (string)d.Attribute("N") == name);
+                return record == null ? null : (string)record.Attribute("S");
+            }
+            catch (XmlException)
+            {
+                return null;
+            }
         }
 
         private static bool Over(TaskItem task, string message)
@@ -81,8 +90,8 @@ namespace VelviVan.Tests
             VelviVanMain main = Ui.Connect(Link("http://downloads.example/files/vvtestbad.apk", "vvtestbad", "apk"));
             TaskbarForm taskbar = main.Get<TaskbarForm>("taskbarForm");
             TaskItem task = taskbar.plTaskList.Controls.OfType<TaskItem>().Single();
-            Assert.True(Ui.WaitFor(() => Over(task, "安装失败!")));
-            Assert.Equal("Error:安装失败!", Status("vvtestbad"));
+            // The install thread writes the failure into DL.xml after it has shown it.
+            Assert.True(Ui.WaitFor(() => Over(task, "安装失败!") && Status("vvtestbad") == "Error:安装失败!"));
 
             LinkLabel retry = task.Get<LinkLabel>("lklReDown");
             Assert.True(retry.Visible);
@@ -91,7 +100,7 @@ namespace VelviVan.Tests
             TaskItem again = taskbar.plTaskList.Controls.OfType<TaskItem>().Single();
             Assert.Equal("vvtestbad(1)", again.Get<Label>("lbName").Text);
             Assert.Null(Status("vvtestbad"));
-            Assert.True(Ui.WaitFor(() => Over(again, "安装失败!")));
+            Assert.True(Ui.WaitFor(() => Over(again, "安装失败!") && Status("vvtestbad(1)") == "Error:安装失败!"));
 
             again.Call("DelDownItem", again.Get<Panel>("btnDownOverClose"), EventArgs.Empty);
             Assert.True(again.IsDisposed);
