@@ -30,7 +30,7 @@ namespace VelviVan.Tests
             get { return Path.Combine(ProgramFixture.ProgramDir, "DL.xml"); }
         }
 
-        /// <summary>A task's status in DL.xml; none while an install thread is still writing the file.</summary>
+        /// <summary>A task's status in DL.xml, null without its record; empty while an install thread is still writing the file.</summary>
         private static string Status(string name)
         {
             try
@@ -40,7 +40,7 @@ namespace VelviVan.Tests
             }
             catch (XmlException)
             {
-                return null;
+                return "";
             }
         }
 
