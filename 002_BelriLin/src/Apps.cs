@@ -88,10 +88,9 @@ namespace BelriLin
                 // The comparison is case-sensitive, so a file ending in ".APK" is rejected.
                 if (extension != ".apk")
                     return false;
-                // The timestamp has second resolution and "hh" is a 12-hour clock, so two installs
-                // in the same second, or twelve hours apart in the same second of the day, share
-                // one temp name and File.Copy throws.
-                string dataName = DateTime.Now.ToString("yyyy_MM_dd_hhmmss");
+                // A 24-hour clock down to a ten-thousandth of a second gives each install its own
+                // temp name, which File.Copy needs.
+                string dataName = DateTime.Now.ToString("yyyy_MM_dd_HHmmssffff");
                 string _apkDir = Path.GetTempPath() + @"admApk\"+dataName+".apk";
                 //创建临时目录
                 FileUtil.CreateDirectory(Path.GetTempPath() + @"admApk\");
@@ -130,7 +129,7 @@ namespace BelriLin
                 // Takes the text after the last backslash, so a path written with forward slashes
                 // is kept whole.
                 string name = FilePath.Substring(FilePath.LastIndexOf("\\") + 1);
-                string dataName = DateTime.Now.ToString("yyyy_MM_dd_hhmmss");
+                string dataName = DateTime.Now.ToString("yyyy_MM_dd_HHmmssffff");
                 string _apkDir = Path.GetTempPath() + @"admApk\" + dataName + ".apk";
                 //创建临时目录
                 FileUtil.CreateDirectory(Path.GetTempPath() + @"admApk\");

@@ -82,8 +82,8 @@ namespace BelriLin
         {
             try
             {
-                System.Net.WebClient web = new System.Net.WebClient();
-                web.DownloadFile(uri, FileName);
+                using (System.Net.WebClient web = new System.Net.WebClient())
+                    web.DownloadFile(uri, FileName);
                 return true;
             }
             catch
@@ -188,7 +188,7 @@ namespace BelriLin
             string[] subkeyNames = key.GetSubKeyNames();
             foreach (string name in subkeyNames)
             {
-                if (name.ToLower().Contains(SoftName))
+                if (name.ToLower().Contains(SoftName.ToLower()))
                 {
                     object path = key.OpenSubKey(name).GetValue("");
                     if (File.Exists(path.ToString()))

@@ -39,5 +39,10 @@ namespace BelriLin
         {
             timer.Change(timeout * 1000, System.Threading.Timeout.Infinite);
         }
+
+        public void Stop()
+        {
+            timer.Change(System.Threading.Timeout.Infinite, System.Threading.Timeout.Infinite);
+        }
     }
 }

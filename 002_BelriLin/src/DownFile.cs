@@ -139,8 +139,7 @@ namespace BelriLin
         {
             Url = url;
             SavePath = savePath;
-            // The timeout is set before the start call because it is copied into the timer only
-            // when that timer is first created.
+            // The timeout is set before the start call because that call copies it into the timer.
             this.timeout = timeout;
             DownFileStart();
         }
@@ -165,16 +164,17 @@ namespace BelriLin
                 try
                 {
                     Status = DownStatus.Start;
-                    // The timer and client are created once; a restart reuses them, though a
-                    // finished download has already disposed the client.
+                    // The timer is created once; each start takes a new client, because the end of
+                    // a download disposes the last one.
                     if (calculagraph == null)
                     {
                         calculagraph = new Calculagraph(this);
-                        calculagraph.Timeout = Timeout;
                         calculagraph.TimeOver += new TimeoutCaller(calculagraph_TimeOver);
-                        Client = new WebClient();
-                        Client.DownloadProgressChanged += new DownloadProgressChangedEventHandler(webClintDown_DownloadProgressChanged);
                     }
+                    calculagraph.Timeout = Timeout;
+                    Client = new WebClient();
+                    Client.DownloadProgressChanged += new DownloadProgressChangedEventHandler(webClintDown_DownloadProgressChanged);
+                    Client.DownloadFileCompleted += new AsyncCompletedEventHandler(Client_DownloadFileCompleted);
                     // Returns at once; the outcome arrives later through progress events or the
                     // timer.
                     Client.DownloadFileAsync(new Uri(Url), SavePath);
@@ -205,7 +205,15 @@ namespace BelriLin
         /// <param name="e"></param>
         private void Client_DownloadFileCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
         {
+            // A cancelled download was ended by a stop or the timeout, which set the state.
+            if (e.Cancelled) return;
             DownFileOver();
+            if (e.Error != null)
+            {
+                Status = DownStatus.Error;
+                Error = e.Error.Message;
+                return;
+            }
             Status = DownStatus.Finish;
         }
 
@@ -229,8 +237,7 @@ namespace BelriLin
             // Sizes are kept in kilobytes, e.g. 2,560,000 bytes is stored as 2500.
             BytesReceived = e.BytesReceived / 1024;
             TotalBytesToReceive = e.TotalBytesToReceive / 1024;
-            // Completion is detected here by comparing byte counts; the completed handler is never
-            // subscribed.
+            // A known length is met here; without one (-1) the completed handler ends the download.
             if (e.BytesReceived == e.TotalBytesToReceive)
             {
                 DownFileOver();
@@ -246,7 +253,8 @@ namespace BelriLin
             try
             {
                 // Errors here are swallowed so a second call on an already disposed client does
-                // nothing.
+                // nothing. The no-data timer stops too, so it cannot turn an ended download into TimeOut.
+                calculagraph.Stop();
                 Client.CancelAsync();
                 Client.DownloadProgressChanged -= new DownloadProgressChangedEventHandler(webClintDown_DownloadProgressChanged);
                 Client.DownloadFileCompleted -= new AsyncCompletedEventHandler(Client_DownloadFileCompleted);

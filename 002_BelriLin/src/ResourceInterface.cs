@@ -123,7 +123,7 @@ namespace BelriLin
                     XmlNodeList Childxnl = xe1.SelectNodes("push");
                     FindChild(RIlist, Childxnl);
                 }
-                if (xe1.GetAttribute("id") == Market)
+                else if (xe1.GetAttribute("id") == Market)
                 {
                     XmlNodeList Childxnl = xe1.SelectNodes("push");
                     FindChild(RIlist, Childxnl);

@@ -29,7 +29,7 @@ namespace VelviVan.Tests
         [InlineData("adb: error: No space left on device", "INSTALL_FAILED_INSUFFICIENT_STORAGE")]
         [InlineData("error: device offline", "INSTALL_FAILED_DEVICE_OFFLINE")]
         [InlineData("Success", null)]
-        [InlineData(null, null)]
+        [InlineData(null, "INSTALL_FAILED_UNKOWNED_ERROR")]
         public void InstallOutputMapsToTheFirstKnownFailure(string output, string code)
         {
             object[] args = { output, "" };
@@ -124,6 +124,38 @@ namespace VelviVan.Tests
             Assert.Equal(DownFile.DownStatus.Start, quiet.Status);
             Assert.True(Ui.WaitFor(() => quiet.Status == DownFile.DownStatus.TimeOut, 10));
             silent.Stop();
+        }
+
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void DownloadFinishesWithOrWithoutALengthAndStaysFinishedPastTheTimeout(bool length)
+        {
+            string file = ProgramFixture.NewFolder() + "file";
+            string url = "http://downloads.example/files/vvtestlength";
+            TcpListener server = new TcpListener(IPAddress.Loopback, 0);
+            if (!length)
+            {
+                // Answers once with no Content-Length: the end of the data is the end of the connection.
+                server.Start();
+                url = "http://127.0.0.1:" + ((IPEndPoint)server.LocalEndpoint).Port + "/file";
+                server.AcceptSocketAsync().ContinueWith(accepted =>
+                {
+                    using (Socket socket = accepted.Result)
+                    {
+                        socket.Receive(new byte[4096]);
+                        socket.Send(System.Text.Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nConnection: close\r\n\r\nno length"));
+                    }
+                });
+            }
+            Ui.AsTheProgram();
+            DownFile download = new DownFile(url, file, 1);
+            Assert.True(Ui.WaitFor(() => download.Status != DownFile.DownStatus.Start, 10));
+            Assert.Equal(DownFile.DownStatus.Finish, download.Status);
+            Ui.WaitFor(() => false, 2);
+            Assert.Equal(DownFile.DownStatus.Finish, download.Status);
+            Assert.Equal(length ? 2000 : 1, File.ReadAllLines(file).Length);
+            server.Stop();
         }
     }
 }

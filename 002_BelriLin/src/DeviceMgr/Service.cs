@@ -326,9 +326,9 @@ namespace BelriLin.DeviceMgr
 		}
 
 		/// <summary>
-		/// True with a readable message when the adb output contains a known failure; false with
-		/// error set to null otherwise. The unknown-error text set at the start never reaches the
-		/// caller, because every false path clears it.
+		/// True with a readable message when the adb output contains a known failure, or with the
+		/// unknown-error text when there is no output (missing file, timeout); false with error
+		/// set to null otherwise.
 		/// </summary>
 		private bool FindInstallError(string result, ref string error)
 		{
@@ -336,8 +336,7 @@ namespace BelriLin.DeviceMgr
 			bool result2 = false;
 			if (result == null)
 			{
-				result2 = false;
-				error = null;
+				result2 = true;
 			}
 			else
 			{
@@ -444,8 +443,7 @@ namespace BelriLin.DeviceMgr
 
             status = "success";
 			string error = "";
-			// A null result from Install (missing file, timeout) finds no error, so this reports
-			// "success" as well.
+			// A null result from Install (missing file, timeout) reports the unknown error.
 			bool flag = FindInstallError(res, ref error);
 			if (flag)
 			{
@@ -536,8 +534,8 @@ namespace BelriLin.DeviceMgr
 			{
 				string cmd = "uninstall " + pkgName;
 				text = Execute(cmd, flag, 10000);
-				// A null result throws at ToLower and is caught below, so the method then returns
-				// an empty string.
+				// A null result (timeout, adb missing) throws at ToLower and is caught below, so the
+				// method then returns the unknown error.
 				if (text == "" || text.ToLower() == "success")
 				{
 					return "success";
@@ -562,7 +560,7 @@ namespace BelriLin.DeviceMgr
 			}
 			catch
 			{
-				text = "";
+				text = Resources.INSTALL_FAILED_UNKOWNED_ERROR;
 			}
 			return text;
 		}
@@ -607,10 +605,13 @@ namespace BelriLin.DeviceMgr
 				{
 					int num = 0;
 					string str = "";
-					// On timeout the process is left running and is not killed.
+					// On timeout the process is killed and closed; the catch below keeps the null
+					// result if it has just exited.
 					if (!process.WaitForExit(mDefaultTimeout))
 					{
 						result = null;
+						process.Kill();
+						process.Close();
 						return result;
 					}
 					// Output is read only after exit, so a process whose output fills the pipe

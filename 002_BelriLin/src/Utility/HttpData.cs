@@ -26,6 +26,10 @@ namespace BelriLin.Utility
             {
                 return "";
             }
+            finally
+            {
+                wc.Dispose();
+            }
         }
     }
 }
