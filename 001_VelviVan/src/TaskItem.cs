@@ -162,9 +162,9 @@ namespace VelviVan
             if (df == null) return;
             if (CurrentTask.FileType.Contains("killapk"))
             {
-                // Uninstall progress is simulated: one step per tick, so about 9.9 s at the
-                // default 100 ms interval before step 99.
-                i++;
+                // Uninstall progress is simulated: one step per tick up to step 99, so about 9.9 s
+                // at the default 100 ms interval.
+                if (i < 99) i++;
                 // At step 99 the bar holds while the worker still reports Start. Any other
                 // status jumps the counter to 100 so the result is shown.
                 if (i == 99)
@@ -298,8 +298,8 @@ namespace VelviVan
                 IsOk = false;
                 lbMsg.Text = "卸载失败,请重新连接手机后再试!";
             }
-            // The status record gets whatever lbMsg shows at this point.
-            UpdateXmlDate(CurrentTask, lbMsg.Text);
+            // The status record gets Finish, or the failure text lbMsg shows.
+            UpdateXmlDate(CurrentTask, IsOk ? "Finish" : lbMsg.Text);
             //显示完成页
             plDownOver.Visible = true;
             lbDownOverName.Text = CurrentTask.FileName;
@@ -333,13 +333,19 @@ namespace VelviVan
         private void PushFileToPhone()
         {
             if (CurrentTask == null) return;
-            string str = "";
+            string str = "发送到手机失败!";
             if (!string.IsNullOrEmpty(GetUsbConn()))
             {
                 // A temporary copy named with timestamp digits plus the original extension is
                 // pushed. The media scan request below uses that same name.
                 string tempPath = Path.GetTempPath() + DateTime.Now.ToString("yyyyMMddHHmmssffff") + Path.GetExtension(CurrentTask.LocalFilePath);
-                File.Copy(CurrentTask.LocalFilePath, tempPath);
+                // A missing or locked file leaves no copy, so adb's push of it fails.
+                try
+                {
+                    File.Copy(CurrentTask.LocalFilePath, tempPath);
+                }
+                catch (IOException) { }
+                catch (UnauthorizedAccessException) { }
 
                 if (TalvirenAdbHelper.PushData(UsbPhoneDevices, tempPath, CurrentTask.PhoneFilePath, false))
                 {
@@ -349,14 +355,20 @@ namespace VelviVan
                     str = "成功发送到手机!";
                     IsOk = true;
                 }
+                File.Delete(tempPath);
             }
             else
             {
                 str = "请启动安豆苗尝试连接手机.";
                 IsOk = false;
             }
-            // This runs on the worker thread, so control updates must go through Invoke.
-            Invoke(new InvokeDelegateObject(ShowMsg), new object[] { str });
+            // This runs on the worker thread, so control updates must go through Invoke; an item
+            // closed meanwhile has nothing left to show.
+            try
+            {
+                Invoke(new InvokeDelegateObject(ShowMsg), new object[] { str });
+            }
+            catch (InvalidOperationException) { }
 
             // Only failures are written here. A success leaves the "Finish" status in place.
             if (!IsOk)
@@ -581,7 +593,7 @@ namespace VelviVan
         private void UpdateXmlDate(WebToPC task, string Status)
         {
             // Status values written are "Start", "Stop", "Finish", "Error:" plus a message, or the
-            // uninstall message text.
+            // uninstall failure text.
             XmlHelper.UpdXmlElement(Application.StartupPath + "\\DL.xml", "DL", "N", task.FileName, "S", Status);
         }
 

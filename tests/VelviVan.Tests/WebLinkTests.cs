@@ -84,6 +84,22 @@ namespace VelviVan.Tests
         }
 
         [Fact]
+        public void PushOfAFileGoneMissingFailsWithItsMessage()
+        {
+            program.ResetPhone();
+            TaskbarForm taskbar = new TaskbarForm();
+            WebToPC gone = new WebToPC(Link("http://downloads.example/media/vvtestgone.mp3", "vvtestgone", "music"));
+            gone.LocalFilePath = ProgramFixture.NewFolder() + "vvtestgone.mp3";
+            TaskItem task = new TaskItem();
+            task.Set("CurrentTask", gone);
+            taskbar.AddTask(task);
+            taskbar.ShowForm(true);
+            task.Call("PushFileToPhone");
+            Assert.True(Over(task, "发送到手机失败!"));
+            taskbar.Dispose();
+        }
+
+        [Fact]
         public void FailedTaskCanBeRetriedAndDeleted()
         {
             program.ResetPhoneWithApp();
