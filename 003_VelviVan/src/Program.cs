@@ -60,7 +60,7 @@ namespace VelviVan
                 if (process.Id != current.Id)
                 {
                     //确保例程从EXE文件运行  
-                    if (System.Reflection.Assembly.GetExecutingAssembly().Location.Replace("/","\\") == current.MainModule.FileName)
+                    if (System.Reflection.Assembly.GetExecutingAssembly().Location.Replace("/","\\") == process.MainModule.FileName)
                     {
                         //返回另一个例程实例  
                         return process;

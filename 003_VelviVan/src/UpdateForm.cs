@@ -45,6 +45,7 @@ namespace VelviVan
         {
             if (VersionInfomation == null)
             {
+                VersionInfomation = new VersionInfo();
                 VersionInfomation.MsiUrl = TalvirenDesktopUrl;
             }
             IsInstallDouble = false;
@@ -59,7 +60,10 @@ namespace VelviVan
         private void FormUpdate()
         {
             System.IO.File.Delete(BelriLinHelper.TalvirenDesktopPath);
-            this.downfile(VersionInfomation.MsiUrl, BelriLinHelper.TalvirenDesktopPath);
+            if (!this.downfile(VersionInfomation.MsiUrl, BelriLinHelper.TalvirenDesktopPath))
+            {
+                LbMessage.Text = "下载失败";
+            }
         }
         /// <summary>
         /// 下载更新日志
@@ -82,6 +86,7 @@ namespace VelviVan
             {
                 WebClient clint = new WebClient();
                 clint.DownloadProgressChanged += new DownloadProgressChangedEventHandler(webClintDown_DownloadProgressChanged);
+                clint.DownloadFileCompleted += new AsyncCompletedEventHandler(webClintDown_DownloadFileCompleted);
                 clint.DownloadFileAsync(new Uri(uri), FileName);
                 return true;
             }
@@ -98,17 +103,21 @@ namespace VelviVan
                 tmp = sender as WebClient;
                 PlProgress.Width = Convert.ToInt32(e.ProgressPercentage * 3.16);
                 LbMessage.Text = (e.BytesReceived / 1024).ToString() + "KB/" + (e.TotalBytesToReceive / 1024).ToString() + "KB     " + e.ProgressPercentage.ToString() + "%";
-                if (e.BytesReceived == e.TotalBytesToReceive)
-                {
-                    tmp.DownloadProgressChanged -= new DownloadProgressChangedEventHandler(webClintDown_DownloadProgressChanged);
-                    tmp.Dispose();
-                    LbMessage.Text = "下载完成";
-                }
             }
             catch
             {
                 tmp.Dispose();
             }
+        }
+        /// <summary>
+        /// 下载结束：文件已关闭，长度未知时也一样
+        /// </summary>
+        private void webClintDown_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
+        {
+            WebClient tmp = sender as WebClient;
+            tmp.DownloadProgressChanged -= new DownloadProgressChangedEventHandler(webClintDown_DownloadProgressChanged);
+            tmp.Dispose();
+            LbMessage.Text = e.Error == null ? "下载完成" : "下载失败";
         }
         /// <summary>
         /// 安装桌面程序
@@ -122,7 +131,7 @@ namespace VelviVan
         {
             if (!LbMessage.Text.Contains("完成")) return;
             System.IO.FileInfo fi = new System.IO.FileInfo(BelriLinHelper.TalvirenDesktopPath);
-            if (VersionInfomation != null)
+            if (VersionInfomation.MsiSize != null)
             {
                 int size = Convert.ToInt32(fi.Length/1024) - Convert.ToInt32(VersionInfomation.MsiSize.Replace(".",""));
                 if (size > -2 && size < 2)

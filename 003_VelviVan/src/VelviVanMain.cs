@@ -182,9 +182,9 @@ namespace VelviVan
                 }
                 #endregion
             }
-            catch
+            catch (Exception ex)
             {
-
+                BelriLin.Utility.Log.WriteLog("[Message]:Exception:" + ex.Message);
             }          
         }
         #endregion
@@ -1353,6 +1353,7 @@ namespace VelviVan
                             if (mDeviceMgr.mService.SetWorkDevice(info.Name))
                             {
                                 currentDevice = info;
+                                IsMorePhone = true;
                                 break;
                             }
                             IsMorePhone = false;
@@ -1703,6 +1704,7 @@ namespace VelviVan
                                             if (mDeviceMgr.mService.SetWorkDevice(info.Name))
                                             {
                                                 currentDevice = info;
+                                                IsMorePhone = true;
                                                 break;
                                             }
                                             IsMorePhone = false;
@@ -1769,7 +1771,7 @@ namespace VelviVan
                         Thread.Sleep(2000);
                     }
                 }
-                
+                MulticastMsg(new CallbackMessageEventArgs("ConnectErrorUI"));
             }
         }
 
@@ -1807,7 +1809,7 @@ namespace VelviVan
                     {
                         DeviceInfoList += pair.Key + "|*|*|";
                     }
-                    ThreadPool.QueueUserWorkItem(DeviceHelper.PostMainStart, "   " + this.lbMainPhoneName.Text.Replace(" ", "_") + "   " + DeviceInfoList + "   " + WindowsHelper.GetMacAddress() + "   " + WindowsHelper.GetFirstIP().ToString() + "   " + DateTime.Now.ToString("yyyy_MM_dd_hh_mm_ss"));
+                    ThreadPool.QueueUserWorkItem(DeviceHelper.PostMainStart, "   " + CurrentPhone.DeviceName.Replace(" ", "_") + "   " + DeviceInfoList + "   " + WindowsHelper.GetMacAddress() + "   " + WindowsHelper.GetFirstIP().ToString() + "   " + DateTime.Now.ToString("yyyy_MM_dd_hh_mm_ss"));
                     MulticastMsg(new CallbackMessageEventArgs("ShowMainUI"));
                 }
             }
@@ -1869,10 +1871,10 @@ namespace VelviVan
                     PushFileToPhone(filePath, "/sdcard/video/", "video");
                     break;
                 case ".m4a":
-                    PushFileToPhone(filePath, "/sdcard/video/", "video");
+                    PushFileToPhone(filePath, "/sdcard/music/", "music");
                     break;
                 case ".aac":
-                    PushFileToPhone(filePath, "/sdcard/video/", "video");
+                    PushFileToPhone(filePath, "/sdcard/music/", "music");
                     break;
                 case ".ts":
                     PushFileToPhone(filePath, "/sdcard/video/", "video");
@@ -1900,13 +1902,14 @@ namespace VelviVan
 
         private void PushFileToPhone(string FilePath, string PhonePath, string FileType)
         {
-            string TempFile = Path.GetTempPath() + DateTime.Now.ToString("yyyyMMddhhmmss") + Path.GetExtension(FilePath);
+            string TempFile = Path.GetTempPath() + DateTime.Now.ToString("yyyyMMddHHmmssffff") + Path.GetExtension(FilePath);
             File.Copy(FilePath, TempFile);
             if (TalvirenAdbHelper.PushData(CurrentPhone.AdbName, TempFile, PhonePath,IsMorePhone))
             {
                 if (!String.IsNullOrEmpty(FilePath))DeviceHelper.ScanFile(string.Format("http://127.0.0.1:2012/waiter/mediasan?type={0}&filename={1}", FileType, Path.GetFileName(TempFile)));
                 this.Invoke(new InvokeDelegateObject(ShowResult), "【" + Path.GetFileNameWithoutExtension(FilePath) + "】 安装成功!");
             }
+            File.Delete(TempFile);
         }
 
         private void Export()
@@ -1923,7 +1926,7 @@ namespace VelviVan
                 //联系人
                 if (!BelriLin.Restore.ContactsExport(CurrentPhone.Address, RestorePath))
                 { 
-                    BelriLin.Utility.Log.WriteImportLog("联系人备份失败");
+                    BelriLin.Utility.Log.WriteExportLog("联系人备份失败");
                     CallbackMessageEventArgs e_C = new CallbackMessageEventArgs("ExportUI");
                     e_C.obj = "MsgC";
                     e_C.Msg = "联系人备份失败";
@@ -1931,7 +1934,7 @@ namespace VelviVan
                 }
                 else
                 {
-                    BelriLin.Utility.Log.WriteImportLog("联系人备份成功");
+                    BelriLin.Utility.Log.WriteExportLog("联系人备份成功");
                     CallbackMessageEventArgs e_CE = new CallbackMessageEventArgs("ExportUI");
                     e_CE.obj = "EndC";
                     MulticastMsg(e_CE);
@@ -1945,7 +1948,7 @@ namespace VelviVan
                 MulticastMsg(m);
                 if (!BelriLin.Restore.MessagesExport(CurrentPhone.Address, RestorePath))
                 {
-                    BelriLin.Utility.Log.WriteImportLog("短信备份失败");
+                    BelriLin.Utility.Log.WriteExportLog("短信备份失败");
                     CallbackMessageEventArgs m_C = new CallbackMessageEventArgs("ExportUI");
                     m_C.obj = "MsgM";
                     m_C.Msg = "短信备份失败";
@@ -1953,7 +1956,7 @@ namespace VelviVan
                 }
                 else
                 {
-                    BelriLin.Utility.Log.WriteImportLog("短信备份成功");
+                    BelriLin.Utility.Log.WriteExportLog("短信备份成功");
                     CallbackMessageEventArgs m_MC = new CallbackMessageEventArgs("ExportUI");
                     m_MC.obj = "EndM";
                     MulticastMsg(m_MC);
@@ -1962,7 +1965,7 @@ namespace VelviVan
             #endregion
             if (CbRestoreApps.Checked)
             {
-                BelriLin.Utility.Log.WriteImportLog("开始备份应用");
+                BelriLin.Utility.Log.WriteExportLog("开始备份应用");
                 CallbackMessageEventArgs a = new CallbackMessageEventArgs("ExportUI");
                 a.obj = "StartA";
                 MulticastMsg(a);
@@ -1988,7 +1991,7 @@ namespace VelviVan
                             }
                             else
                             {
-                                BelriLin.Utility.Log.WriteImportLog("备份失败：" + AppsList[i].AppName.Trim());
+                                BelriLin.Utility.Log.WriteExportLog("备份失败：" + AppsList[i].AppName.Trim());
                                 CallbackMessageEventArgs a_b = new CallbackMessageEventArgs("ExportUI");
                                 a_b.obj = "MsgA";
                                 a_b.Msg = "       第 " + (i + 1).ToString() + " 个应用备份失败";
@@ -2336,7 +2339,7 @@ namespace VelviVan
                 {
                     return;
                 }
-                if (Convert.ToInt32(VersionInformation.MsiVersion.Replace(".", "")) > Convert.ToInt32(BelriLin.Utility.Config.GetApplicationVersion().Replace(".", "")))
+                if (new Version(VersionInformation.MsiVersion) > new Version(BelriLin.Utility.Config.GetApplicationVersion()))
                 {
                     this.Invoke(new InvokeDelegateArgs(DownDesktop));
                 }

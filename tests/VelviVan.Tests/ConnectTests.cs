@@ -39,6 +39,18 @@ namespace VelviVan.Tests
         }
 
         [Fact]
+        public void PhoneAppThatDoesNotStartIsAConnectError()
+        {
+            Phone phone = program.ResetPhoneWithApp();
+            VelviVanMain main = Ui.Connect();
+            File.Delete(phone.PackageFile(Phone.AppPackage));
+            phone.Set("app", "off");
+            main.Call("StartPhoneTalviren", new object[] { null });
+            Assert.True(main.Get<Panel>("PlConnError").Visible);
+            Ui.Close(main);
+        }
+
+        [Fact]
         public void DebuggingOffAndNoPhoneShowTheirPanels()
         {
             program.ResetPhone("debug=off");

@@ -120,6 +120,8 @@ namespace VelviVan.Tests
             string pushed = Directory.GetFiles(phone.Local("/sdcard/music")).Single();
             Assert.Equal("ID3 song", File.ReadAllText(pushed));
             Assert.Contains("music\t" + Path.GetFileName(pushed), File.ReadAllText(Path.Combine(phone.Dir, "scans.txt")));
+            // The copy pushed under a time-stamped name is gone from the temp folder.
+            Assert.False(File.Exists(Path.Combine(Path.GetTempPath(), Path.GetFileName(pushed))));
             Ui.Close(main);
         }
 

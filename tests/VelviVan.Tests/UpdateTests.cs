@@ -37,11 +37,7 @@ namespace VelviVan.Tests
                 if (form == null || form.Get<Label>("LbMessage").Text != "下载完成") return;
                 watch.Stop();
                 message = form.Get<TextBox>("tbUpdateLog").Text;
-                // Closing the update window exits the program; the test only takes the window away.
-                object closed = typeof(Form).GetField("FormClosedEvent", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-                EventHandlerList events = (EventHandlerList)typeof(Component).GetProperty("Events", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-                events.RemoveHandler(closed, events[closed]);
-                form.Close();
+                Shut(form);
             };
             watch.Start();
             main.Call("VersionCheck", new object[] { null });
@@ -55,6 +51,29 @@ namespace VelviVan.Tests
             }
             program.SetVendor("msi_version", "2.0.0.0");
             Ui.Close(main);
+        }
+
+        [Theory]
+        [InlineData(null, "下载完成")]
+        [InlineData("http://www.talviren.example/desktop/missing.msi", "下载失败")]
+        public void UpdateWindowWithoutVersionTakesTheDefaultInstallerAndShowsAFailedDownload(string url, string message)
+        {
+            File.Delete(BelriLinHelper.TalvirenDesktopPath);
+            Ui.AsTheProgram();
+            UpdateForm form = url == null ? new UpdateForm() : new UpdateForm(new VersionInfo { MsiUrl = url });
+            form.Show();
+            Assert.True(Ui.WaitFor(() => form.Get<Label>("LbMessage").Text == message, 30));
+            Assert.Equal(url == null, File.Exists(BelriLinHelper.TalvirenDesktopPath) && new FileInfo(BelriLinHelper.TalvirenDesktopPath).Length == 300 * 1024);
+            Shut(form);
+        }
+
+        /// <summary>Closing the update window exits the program; the test only takes the window away.</summary>
+        private static void Shut(Form form)
+        {
+            object closed = typeof(Form).GetField("FormClosedEvent", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            EventHandlerList events = (EventHandlerList)typeof(Component).GetProperty("Events", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            events.RemoveHandler(closed, events[closed]);
+            form.Close();
         }
     }
 }
