@@ -175,8 +175,8 @@ namespace BelriLin
                     Client = new WebClient();
                     Client.DownloadProgressChanged += new DownloadProgressChangedEventHandler(webClintDown_DownloadProgressChanged);
                     Client.DownloadFileCompleted += new AsyncCompletedEventHandler(Client_DownloadFileCompleted);
-                    // Returns at once; the outcome arrives later through progress events or the
-                    // timer.
+                    // Returns at once; the outcome arrives later through progress events, the
+                    // completed handler or the timer.
                     Client.DownloadFileAsync(new Uri(Url), SavePath);
                 }
                 catch (System.Exception e)
@@ -253,7 +253,8 @@ namespace BelriLin
             try
             {
                 // Errors here are swallowed so a second call on an already disposed client does
-                // nothing. The no-data timer stops too, so it cannot turn an ended download into TimeOut.
+                // nothing. The no-data timer stops too, so it cannot turn an ended download into
+                // TimeOut.
                 calculagraph.Stop();
                 Client.CancelAsync();
                 Client.DownloadProgressChanged -= new DownloadProgressChangedEventHandler(webClintDown_DownloadProgressChanged);
