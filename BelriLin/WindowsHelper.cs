@@ -28,8 +28,7 @@ namespace BelriLin
 			string result;
 			try
 			{
-				RegistryKey localMachine = Registry.LocalMachine;
-				RegistryKey registryKey = localMachine.OpenSubKey("Software\\Microsoft\\Internet Explorer");
+				RegistryKey registryKey = Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\Internet Explorer");
 				if (registryKey == null)
 				{
 					result = null;
@@ -93,12 +92,11 @@ namespace BelriLin
 			}
 			// GetNativeSystemInfo reports the real OS architecture even from a 32-bit process
 			// under WOW64, which GetSystemInfo would not.
-			Win32Api.SYSTEM_INFO SystemInfo = default(Win32Api.SYSTEM_INFO);
+			Win32Api.SYSTEM_INFO SystemInfo;
 			Win32Api.GetNativeSystemInfo(out SystemInfo);
-			short wProcessorArchitecture = SystemInfo.wProcessorArchitecture;
 			// Values 6 and 9 are the Windows PROCESSOR_ARCHITECTURE codes for IA64 and AMD64;
 			// everything else is counted as 32-bit.
-			switch (wProcessorArchitecture)
+			switch (SystemInfo.wProcessorArchitecture)
 			{
 			case 6:
 			case 9:
@@ -111,22 +109,17 @@ namespace BelriLin
 
 		public static IPAddress[] GetLocalIP()
 		{
-			string hostName = Dns.GetHostName();
-			IPHostEntry hostEntry = Dns.GetHostEntry(hostName);
-			return hostEntry.AddressList;
+			return Dns.GetHostEntry(Dns.GetHostName()).AddressList;
 		}
 
 		public static IPAddress GetFirstIP()
 		{
 			IPAddress[] localIP = GetLocalIP();
-			IPAddress[] array = localIP;
-			IPAddress result;
-			for (int i = 0; i < array.Length; i++)
+			foreach (IPAddress address in localIP)
 			{
-				result = array[i];
-				if (result.AddressFamily != AddressFamily.InterNetworkV6)
+				if (address.AddressFamily != AddressFamily.InterNetworkV6)
 				{
-					return result;
+					return address;
 				}
 			}
 			return (localIP != null && localIP.Length > 0) ? localIP[0] : new IPAddress(0L);
@@ -134,10 +127,8 @@ namespace BelriLin
 
 		public static string GetMacAddress()
 		{
-			string text = "";
-			System.Net.NetworkInformation.NetworkInterface[] allNetworkInterfaces = System.Net.NetworkInformation.NetworkInterface.GetAllNetworkInterfaces();
-			System.Net.NetworkInformation.NetworkInterface[] array = allNetworkInterfaces;
-			foreach (System.Net.NetworkInformation.NetworkInterface networkInterface in array)
+			string macAddress = "";
+			foreach (System.Net.NetworkInformation.NetworkInterface networkInterface in System.Net.NetworkInformation.NetworkInterface.GetAllNetworkInterfaces())
 			{
 				// Only interfaces that are up and are neither tunnel nor loopback are considered,
 				// in the order the system lists them.
@@ -151,18 +142,18 @@ namespace BelriLin
 						RegistryKey registryKey = Registry.LocalMachine.OpenSubKey(name, false);
 						if (registryKey != null)
 						{
-							string text2 = registryKey.GetValue("PnpInstanceID", "").ToString();
-							int num = Convert.ToInt32(registryKey.GetValue("MediaSubType", 0));
+							string pnpInstanceId = registryKey.GetValue("PnpInstanceID", "").ToString();
+							int mediaSubType = Convert.ToInt32(registryKey.GetValue("MediaSubType", 0));
 							// A PnP ID starting with "PCI" marks a physical bus adapter, which is
 							// taken first.
-							if (text2.Length > 3 && text2.Substring(0, 3) == "PCI")
+							if (pnpInstanceId.Length > 3 && pnpInstanceId.Substring(0, 3) == "PCI")
 							{
-								text = networkInterface.GetPhysicalAddress().ToString();
+								macAddress = networkInterface.GetPhysicalAddress().ToString();
 								break;
 							}
-							if (num != 1 && num == 2)
+							if (mediaSubType != 1 && mediaSubType == 2)
 							{
-								text = networkInterface.GetPhysicalAddress().ToString();
+								macAddress = networkInterface.GetPhysicalAddress().ToString();
 								break;
 							}
 						}
@@ -175,7 +166,7 @@ namespace BelriLin
 					}
 				}
 			}
-			return text;
+			return macAddress;
 		}
 
 		/// <summary>

@@ -79,41 +79,40 @@ namespace BelriLin.DeviceMgr
 			mOnLineDevices = new List<DeviceInfo>();
 			// Each entry is both a substring searched for in adb output and the resource key for
 			// its readable message, so a new code needs a matching resource string.
-			string[] array = new string[33];
-			array[0] = "INSTALL_FAILED_ALREADY_EXISTS";
-			array[1] = "INSTALL_FAILED_INVALID_APK";
-			array[2] = "INSTALL_FAILED_INVALID_URI";
-			array[3] = "INSTALL_FAILED_INSUFFICIENT_STORAGE";
-			array[4] = "INSTALL_FAILED_DUPLICATE_PACKAGE";
-			array[5] = "INSTALL_FAILED_NO_SHARED_USER";
-			array[6] = "INSTALL_FAILED_UPDATE_INCOMPATIBLE";
-			array[7] = "INSTALL_FAILED_SHARED_USER_INCOMPATIBLE";
-			array[8] = "INSTALL_FAILED_MISSING_SHARED_LIBRARY";
-			array[9] = "INSTALL_FAILED_REPLACE_COULDNT_DELETE";
-			array[10] = "INSTALL_FAILED_DEXOPT";
-			array[11] = "INSTALL_FAILED_OLDER_SDK";
-			array[12] = "INSTALL_FAILED_CONFLICTING_PROVIDER";
-			array[13] = "INSTALL_FAILED_NEWER_SDK";
-			array[14] = "INSTALL_FAILED_TEST_ONLY";
-			array[15] = "INSTALL_FAILED_CPU_ABI_INCOMPATIBLE";
-			array[16] = "INSTALL_FAILED_MISSING_FEATURE";
-			array[17] = "INSTALL_PARSE_FAILED_NOT_APK";
-			array[18] = "INSTALL_PARSE_FAILED_BAD_MANIFEST";
-			array[19] = "INSTALL_PARSE_FAILED_UNEXPECTED_EXCEPTION";
-			array[20] = "INSTALL_PARSE_FAILED_NO_CERTIFICATES";
-			array[21] = "INSTALL_PARSE_FAILED_INCONSISTENT_CERTIFICATES";
-			array[22] = "INSTALL_PARSE_FAILED_CERTIFICATE_ENCODING";
-			array[23] = "INSTALL_PARSE_FAILED_BAD_PACKAGE_NAME";
-			array[24] = "INSTALL_PARSE_FAILED_BAD_SHARED_USER_ID";
-			array[25] = "INSTALL_PARSE_FAILED_MANIFEST_MALFORMED";
-			array[26] = "INSTALL_PARSE_FAILED_MANIFEST_EMPTY";
-			array[27] = "INSTALL_FAILED_INVALID_INSTALL_LOCATION";
-			array[28] = "INSTALL_FAILED_CONTAINER_ERROR";
-			array[29] = "INSTALL_FAILED_MEDIA_UNAVAILABLE";
-			array[30] = "INSTALL_FAILED_ACWF_INCOMPATIBLE";
-			array[31] = "INSTALL_FAILED_INTERNAL_ERROR";
-			array[32] = "INSTALL_FAILED_PACKAGE_REJECT";
-			ADBERRORS = array;
+			ADBERRORS = new string[33];
+			ADBERRORS[0] = "INSTALL_FAILED_ALREADY_EXISTS";
+			ADBERRORS[1] = "INSTALL_FAILED_INVALID_APK";
+			ADBERRORS[2] = "INSTALL_FAILED_INVALID_URI";
+			ADBERRORS[3] = "INSTALL_FAILED_INSUFFICIENT_STORAGE";
+			ADBERRORS[4] = "INSTALL_FAILED_DUPLICATE_PACKAGE";
+			ADBERRORS[5] = "INSTALL_FAILED_NO_SHARED_USER";
+			ADBERRORS[6] = "INSTALL_FAILED_UPDATE_INCOMPATIBLE";
+			ADBERRORS[7] = "INSTALL_FAILED_SHARED_USER_INCOMPATIBLE";
+			ADBERRORS[8] = "INSTALL_FAILED_MISSING_SHARED_LIBRARY";
+			ADBERRORS[9] = "INSTALL_FAILED_REPLACE_COULDNT_DELETE";
+			ADBERRORS[10] = "INSTALL_FAILED_DEXOPT";
+			ADBERRORS[11] = "INSTALL_FAILED_OLDER_SDK";
+			ADBERRORS[12] = "INSTALL_FAILED_CONFLICTING_PROVIDER";
+			ADBERRORS[13] = "INSTALL_FAILED_NEWER_SDK";
+			ADBERRORS[14] = "INSTALL_FAILED_TEST_ONLY";
+			ADBERRORS[15] = "INSTALL_FAILED_CPU_ABI_INCOMPATIBLE";
+			ADBERRORS[16] = "INSTALL_FAILED_MISSING_FEATURE";
+			ADBERRORS[17] = "INSTALL_PARSE_FAILED_NOT_APK";
+			ADBERRORS[18] = "INSTALL_PARSE_FAILED_BAD_MANIFEST";
+			ADBERRORS[19] = "INSTALL_PARSE_FAILED_UNEXPECTED_EXCEPTION";
+			ADBERRORS[20] = "INSTALL_PARSE_FAILED_NO_CERTIFICATES";
+			ADBERRORS[21] = "INSTALL_PARSE_FAILED_INCONSISTENT_CERTIFICATES";
+			ADBERRORS[22] = "INSTALL_PARSE_FAILED_CERTIFICATE_ENCODING";
+			ADBERRORS[23] = "INSTALL_PARSE_FAILED_BAD_PACKAGE_NAME";
+			ADBERRORS[24] = "INSTALL_PARSE_FAILED_BAD_SHARED_USER_ID";
+			ADBERRORS[25] = "INSTALL_PARSE_FAILED_MANIFEST_MALFORMED";
+			ADBERRORS[26] = "INSTALL_PARSE_FAILED_MANIFEST_EMPTY";
+			ADBERRORS[27] = "INSTALL_FAILED_INVALID_INSTALL_LOCATION";
+			ADBERRORS[28] = "INSTALL_FAILED_CONTAINER_ERROR";
+			ADBERRORS[29] = "INSTALL_FAILED_MEDIA_UNAVAILABLE";
+			ADBERRORS[30] = "INSTALL_FAILED_ACWF_INCOMPATIBLE";
+			ADBERRORS[31] = "INSTALL_FAILED_INTERNAL_ERROR";
+			ADBERRORS[32] = "INSTALL_FAILED_PACKAGE_REJECT";
 		}
 
 		/// <summary>
@@ -173,22 +172,22 @@ namespace BelriLin.DeviceMgr
 				mWorkDevice = null;
 				return false;
 			}
-			bool flag = false;
-			string text = null;
+			bool found = false;
+			string name = null;
 			foreach (DeviceInfo availableDevice in availableDevices)
 			{
 				// Serials are matched case-insensitively, but the stored value keeps the casing
 				// adb reported.
 				if (!string.IsNullOrEmpty(device) && availableDevice.Name.ToLower() == device.ToLower())
 				{
-					flag = true;
-					text = availableDevice.Name;
+					found = true;
+					name = availableDevice.Name;
 					break;
 				}
 			}
-			if (flag)
+			if (found)
 			{
-				mWorkDevice = text;
+				mWorkDevice = name;
 				return true;
 			}
 			mWorkDevice = null;
@@ -229,10 +228,10 @@ namespace BelriLin.DeviceMgr
 			availableDevices.Clear();
 			mOnLineDevices.Clear();
 			mOfflineDevices.Clear();
-			string str2 = Execute("devices", false, 2000);
-            Log.WriteLog(str2);
+			string output = Execute("devices", false, 2000);
+            Log.WriteLog(output);
 
-			string[] deviceString = MatchDeviceString(str2);
+			string[] deviceString = MatchDeviceString(output);
 
 			// Fewer than two lines means only the "List of devices attached" header, or nothing,
 			// came back.
@@ -243,48 +242,46 @@ namespace BelriLin.DeviceMgr
             
             // The optional trailing \r covers output whose line endings survive the split. "\t*"
             // allows zero tabs, so a line that only ends in "device" also matches.
-            Regex regex = new Regex("\\t*device[\\r]?$");
-            Regex regex2 = new Regex("\\toffline[\\r]?$");
-            Regex regex3 = new Regex("\\trecovery[\\r]?$");
+            Regex onlineLine = new Regex("\\t*device[\\r]?$");
+            Regex offlineLine = new Regex("\\toffline[\\r]?$");
+            Regex recoveryLine = new Regex("\\trecovery[\\r]?$");
             int j;
             DeviceInfo item;
-            string text2;
-            string text3;
-            string text4;
+            string name;
             // Starts at 1 to skip the header line.
             for (j = 1; j < deviceString.Length; j++)
             {
                 item = new DeviceInfo();
-                if (regex.IsMatch(deviceString[j]))
+                if (onlineLine.IsMatch(deviceString[j]))
                 {
-                    text2 = regex.Replace(deviceString[j], "");
-                    if (!string.IsNullOrEmpty(text2))
+                    name = onlineLine.Replace(deviceString[j], "");
+                    if (!string.IsNullOrEmpty(name))
                     {
-                        item.Name = text2;
+                        item.Name = name;
                         item.State = DeviceInfo.STATE.ONLINE;
                         item.Type = DeviceInfo.TYPE.HANDSET;
                         availableDevices.Add(item);
                         mOnLineDevices.Add(item);
                     }
                 }
-                else if (regex2.IsMatch(deviceString[j]))
+                else if (offlineLine.IsMatch(deviceString[j]))
                 {
-                    text3 = regex2.Replace(deviceString[j], "");
-                    if (!string.IsNullOrEmpty(text3))
+                    name = offlineLine.Replace(deviceString[j], "");
+                    if (!string.IsNullOrEmpty(name))
                     {
-                        item.Name = text3;
+                        item.Name = name;
                         item.State = DeviceInfo.STATE.OFFLINE;
                         item.Type = DeviceInfo.TYPE.HANDSET;
                         availableDevices.Add(item);
                         mOfflineDevices.Add(item);
                     }
                 }
-                else if (regex3.IsMatch(deviceString[j]))
+                else if (recoveryLine.IsMatch(deviceString[j]))
                 {
-                    text4 = regex3.Replace(deviceString[j], "");
-                    if (!string.IsNullOrEmpty(text4))
+                    name = recoveryLine.Replace(deviceString[j], "");
+                    if (!string.IsNullOrEmpty(name))
                     {
-                        item.Name = text4;
+                        item.Name = name;
                         item.State = DeviceInfo.STATE.RECOVERY;
                         item.Type = DeviceInfo.TYPE.HANDSET;
                         availableDevices.Add(item);
@@ -317,12 +314,9 @@ namespace BelriLin.DeviceMgr
 			{
 				return null;
             }
-            string[] array = new string[] {
-				"\r\n"
-			};
 			// Splits on CRLF only; Execute joins lines with CRLF, so empty entries from blank
 			// lines are dropped.
-			return text.Split(array, StringSplitOptions.RemoveEmptyEntries);
+			return text.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
 		}
 
 		/// <summary>
@@ -333,35 +327,34 @@ namespace BelriLin.DeviceMgr
 		private bool FindInstallError(string result, ref string error)
 		{
 			error = Resources.INSTALL_FAILED_UNKOWNED_ERROR + result;
-			bool result2 = false;
+			bool found = false;
 			if (result == null)
 			{
-				result2 = true;
+				found = true;
 			}
 			else
 			{
-				string[] array = ADBERRORS;
-				foreach (string value in array)
+				foreach (string value in ADBERRORS)
 				{
 					// First match in array order wins, and matching is by substring, so a code
 					// that contains another code would need to come before it.
 					if (result.Contains(value))
 					{
 						error = Resources.ResourceManager.GetString(value);
-						result2 = true;
+						found = true;
 						break;
 					}
 				}
-				if (!result2)
+				if (!found)
 				{
-					result2 = InstallErrorItem(result, ref error);
+					found = InstallErrorItem(result, ref error);
 				}
 			}
-			if (!result2)
+			if (!found)
 			{
 				error = null;
 			}
-			return result2;
+			return found;
 		}
 
 		/// <summary>
@@ -444,8 +437,7 @@ namespace BelriLin.DeviceMgr
             status = "success";
 			string error = "";
 			// A null result from Install (missing file, timeout) reports the unknown error.
-			bool flag = FindInstallError(res, ref error);
-			if (flag)
+			if (FindInstallError(res, ref error))
 			{
 				if (string.IsNullOrEmpty(error))
 				{
@@ -472,14 +464,13 @@ namespace BelriLin.DeviceMgr
 			string result;
 			try
 			{
-				string text = "install";
+				string arguments = "install";
 				if (overwrite)
 				{
-					text += " -r";
+					arguments += " -r";
 				}
-				text = text + " \"" + pkg + "\"";
-				long num = 0L;
-				FileInfo fileInfo;
+				arguments = arguments + " \"" + pkg + "\"";
+				long length = 0L;
 				if (!File.Exists(pkg))
 				{
 					result = null;
@@ -488,8 +479,7 @@ namespace BelriLin.DeviceMgr
 				{
 					try
 					{
-						fileInfo = new FileInfo(pkg);
-						num = fileInfo.Length;
+						length = new FileInfo(pkg).Length;
 					}
 					catch
 					{
@@ -497,14 +487,12 @@ namespace BelriLin.DeviceMgr
 					}
 					// Timeout is 10 s per whole 1,000,000 bytes with a 45 s floor. Example: a 12
 					// MB file gives 120 s, and a 3 MB file gives 30 s, raised to 45 s.
-					int num2 = 30;
-					int num3 = (int)(num / 1000000);
-					num2 = num3 * 10;
-					if (num2 < 45)
+					int timeout = (int)(length / 1000000) * 10;
+					if (timeout < 45)
 					{
-						num2 = 45;
+						timeout = 45;
 					}
-					result = Execute(text, isUseDevice, num2 * 1000);
+					result = Execute(arguments, isUseDevice, timeout * 1000);
 				}
 			}
 			catch
@@ -516,8 +504,8 @@ namespace BelriLin.DeviceMgr
 
 		public string UnInstallApp(string UserDevice, string pkgName, bool isUseDevice)
 		{
-			string text = null;
-			bool flag = false;
+			string output = null;
+			bool useDevice = false;
 			// Only letters, digits, underscores and dots are accepted, which keeps shell and
 			// quoting characters out of the command line. An empty name passes this check.
 			if (!string.IsNullOrEmpty(pkgName) && !Regex.IsMatch(pkgName, "^[A-Za-z0-9_.]+$"))
@@ -527,42 +515,41 @@ namespace BelriLin.DeviceMgr
 			// A given device is selected before the command runs and stays selected afterwards.
 			if (!string.IsNullOrEmpty(UserDevice))
 			{
-				flag = true;
+				useDevice = true;
 				SetWorkDevice(UserDevice);
 			}
 			try
 			{
 				string cmd = "uninstall " + pkgName;
-				text = Execute(cmd, flag, 10000);
+				output = Execute(cmd, useDevice, 10000);
 				// A null result (timeout, adb missing) throws at ToLower and is caught below, so the
 				// method then returns the unknown error.
-				if (text == "" || text.ToLower() == "success")
+				if (output == "" || output.ToLower() == "success")
 				{
 					return "success";
 				}
 				string error = "";
-				bool flag2 = FindInstallError(text, ref error);
-				if (flag2)
+				if (FindInstallError(output, ref error))
 				{
-					if (string.IsNullOrEmpty(text))
+					if (string.IsNullOrEmpty(output))
 					{
-						text = "success";
+						output = "success";
 					}
 					else
 					{
-						text = error;
+						output = error;
 					}
 				}
 				else
 				{
-					text = "success";
+					output = "success";
 				}
 			}
 			catch
 			{
-				text = Resources.INSTALL_FAILED_UNKOWNED_ERROR;
+				output = Resources.INSTALL_FAILED_UNKOWNED_ERROR;
 			}
-			return text;
+			return output;
 		}
 
 		/// <summary>
@@ -603,8 +590,8 @@ namespace BelriLin.DeviceMgr
 				process.StartInfo = processStartInfo;
 				if (process.Start())
 				{
-					int num = 0;
-					string str = "";
+					int lines = 0;
+					string output = "";
 					// On timeout the process is killed and closed; the catch below keeps the null
 					// result if it has just exited.
 					if (!process.WaitForExit(mDefaultTimeout))
@@ -618,19 +605,19 @@ namespace BelriLin.DeviceMgr
 					// buffer can block until the timeout.
 					while (process.StandardOutput.Peek() >= 0)
 					{
-						str = str + process.StandardOutput.ReadLine() + "\r\n";
-						num++;
-						if (num >= 100)
+						output = output + process.StandardOutput.ReadLine() + "\r\n";
+						lines++;
+						if (lines >= 100)
 						{
 							break;
 						}
 					}
-					if (string.IsNullOrEmpty(str))
+					if (string.IsNullOrEmpty(output))
 					{
-						str = process.StandardError.ReadToEnd();
+						output = process.StandardError.ReadToEnd();
 					}
 					process.Close();
-					result = str;
+					result = output;
 				}
 				else
 				{
@@ -651,7 +638,7 @@ namespace BelriLin.DeviceMgr
 		/// </summary>
 		public void GetModelBrand(string adbName, ref string model, ref string brand)
 		{
-			int num = 1000;
+			int timeout = 1000;
 			if (string.IsNullOrEmpty(adbName))
 			{
 				return;
@@ -676,7 +663,7 @@ namespace BelriLin.DeviceMgr
 				process.StartInfo = processStartInfo;
 				if (process.Start())
 				{
-					if (!process.WaitForExit(num))
+					if (!process.WaitForExit(timeout))
 					{
 						model = "设备";
 					}
@@ -693,7 +680,7 @@ namespace BelriLin.DeviceMgr
 				process.StartInfo.Arguments = arguments;
 				if (process.Start())
 				{
-					if (!process.WaitForExit(num))
+					if (!process.WaitForExit(timeout))
 					{
 						brand = "Android";
 					}
@@ -784,27 +771,27 @@ namespace BelriLin.DeviceMgr
 				process.StartInfo = processStartInfo;
 				if (process.Start())
 				{
-					int num = 0;
-					string str = "";
+					int lines = 0;
+					string output = "";
 					if (!process.WaitForExit(TimeOut))
 					{
 						throw new Exception();
 					}
 					while (process.StandardOutput.Peek() >= 0)
 					{
-						str = str + process.StandardOutput.ReadLine() + "\r\n";
-						num++;
-						if (num >= 100)
+						output = output + process.StandardOutput.ReadLine() + "\r\n";
+						lines++;
+						if (lines >= 100)
 						{
 							break;
 						}
 					}
-					if (string.IsNullOrEmpty(str))
+					if (string.IsNullOrEmpty(output))
 					{
-						str = process.StandardError.ReadToEnd();
+						output = process.StandardError.ReadToEnd();
 					}
 					process.Close();
-					result = str;
+					result = output;
 				}
 				else
 				{
@@ -835,27 +822,27 @@ namespace BelriLin.DeviceMgr
 				process.StartInfo = processStartInfo;
 				if (process.Start())
 				{
-					int num = 0;
-					string str = "";
+					int lines = 0;
+					string output = "";
 					if (!process.WaitForExit(TimeOut))
 					{
 						throw new Exception();
 					}
 					while (process.StandardOutput.Peek() >= 0)
 					{
-						str = str + process.StandardOutput.ReadLine() + "\r\n";
-						num++;
-						if (num >= 100)
+						output = output + process.StandardOutput.ReadLine() + "\r\n";
+						lines++;
+						if (lines >= 100)
 						{
 							break;
 						}
 					}
-					if (string.IsNullOrEmpty(str))
+					if (string.IsNullOrEmpty(output))
 					{
-						str = process.StandardError.ReadToEnd();
+						output = process.StandardError.ReadToEnd();
 					}
 					process.Close();
-					result = str;
+					result = output;
 				}
 				else
 				{
