@@ -1296,7 +1296,7 @@ namespace VelviVan
             this.Name = "VelviVanMain";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "安豆苗";
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.VelviVanMain_Load);
             this.DragDrop += new System.Windows.Forms.DragEventHandler(this.VelviVanMain_DragDrop);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.VelviVanMain_FormClosing);
             this.DragOver += new System.Windows.Forms.DragEventHandler(this.VelviVanMain_DragOver);

@@ -274,7 +274,7 @@ namespace VelviVan
         }
         
         #region 省略项
-        private void Form1_Load(object sender, EventArgs e)
+        private void VelviVanMain_Load(object sender, EventArgs e)
         {
             this.lbVersion.Text="v"+BelriLin.Utility.Config.GetApplicationVersion();
             #region 程序启动敕
@@ -781,12 +781,12 @@ namespace VelviVan
         {
             if (CurrentPhone == null) return;
             if (!(mConnMode == ConnectMode.Usb)) return;
-            ThreadPortDetection = new Thread(ProtDetectionThread);
+            ThreadPortDetection = new Thread(PortDetectionThread);
             ThreadPortDetection.IsBackground = true;
             ThreadPortDetection.Start();
         }
 
-        private void ProtDetectionThread()
+        private void PortDetectionThread()
         {
             TalvirenAdbHelper.RunPortMap(CurrentPhone.AdbName,IsMorePhone);
         }
@@ -1249,7 +1249,7 @@ namespace VelviVan
         {
             if (PlRestore.Visible) return;
             if (PlRestoreImport.Visible) return;
-            if (string.IsNullOrEmpty(TbRestoreImportPath.Text)) TbRestoreImportPath.Text = ReardConfig("RestoreFilePath");
+            if (string.IsNullOrEmpty(TbRestoreImportPath.Text)) TbRestoreImportPath.Text = ReadConfig("RestoreFilePath");
             this.PlRestoreImport.Visible = true;
             this.PlRestoreImport.BringToFront();
             IsReport = false;
@@ -2184,7 +2184,7 @@ namespace VelviVan
         #endregion              
 
         #region ReadConfig
-        private static string ReardConfig(string TagName)
+        private static string ReadConfig(string TagName)
         {
             try
             {
