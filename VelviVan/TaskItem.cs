@@ -36,7 +36,7 @@ namespace VelviVan
         /// <summary>
         /// 卸载进度计数
         /// </summary>
-        int i = 0;
+        int uninstallStep = 0;
 
         public TaskItem()
         {
@@ -66,7 +66,7 @@ namespace VelviVan
             // Both counters are reset so duplicate numbering and the uninstall progress count
             // start from zero for this task.
             FileNameIndex = 0;
-            i = 0;
+            uninstallStep = 0;
             CurrentTask = Task;
 
             
@@ -164,10 +164,10 @@ namespace VelviVan
             {
                 // Uninstall progress is simulated: one step per tick up to step 99, so about 9.9 s
                 // at the default 100 ms interval.
-                if (i < 99) i++;
+                if (uninstallStep < 99) uninstallStep++;
                 // At step 99 the bar holds while the worker still reports Start. Any other
                 // status jumps the counter to 100 so the result is shown.
-                if (i == 99)
+                if (uninstallStep == 99)
                 {
                     if (df.Status == DownFile.DownStatus.Start)
                     {
@@ -175,22 +175,22 @@ namespace VelviVan
                     }
                     else
                     {
-                        i = 100;
+                        uninstallStep = 100;
                     }
                 }
                 // The 220 px background means 100 units fill it. For example, 50 gives 110 px.
-                plProgressBar.Width = Convert.ToInt32(Convert.ToDouble(df.ProgressPercentage + i) * 2.2);
+                plProgressBar.Width = Convert.ToInt32(Convert.ToDouble(df.ProgressPercentage + uninstallStep) * 2.2);
                 // The status switch is skipped until the counter reaches 100, so the uninstall
                 // result waits for the bar.
-                if (i < 100)
+                if (uninstallStep < 100)
                 {
                     return;
                 }
             }
             else
             {
-                // For downloads i stays 0, so the width is ProgressPercentage × 2.2.
-                plProgressBar.Width = Convert.ToInt32(Convert.ToDouble(df.ProgressPercentage + i) * 2.2);
+                // For downloads uninstallStep stays 0, so the width is ProgressPercentage × 2.2.
+                plProgressBar.Width = Convert.ToInt32(Convert.ToDouble(df.ProgressPercentage + uninstallStep) * 2.2);
             }
 
             switch (df.Status)
@@ -203,7 +203,7 @@ namespace VelviVan
                     // Each terminal case turns the timer off, so the status record is written once
                     // per outcome.
                     timer1.Enabled = false;
-                    UpdateXmlDate(CurrentTask, "Stop");
+                    UpdateXmlData(CurrentTask, "Stop");
                     break;
                 case DownFile.DownStatus.Error:
                     if (CurrentTask.FileType.Contains("killapk"))
@@ -213,16 +213,16 @@ namespace VelviVan
                     }
                     lbMsg.Text = df.Error;
                     timer1.Enabled = false;
-                    UpdateXmlDate(CurrentTask, "Error:" + df.Error);
+                    UpdateXmlData(CurrentTask, "Error:" + df.Error);
                     break;
                 case DownFile.DownStatus.TimeOut:
                     lbMsg.Text = "下载超时";
                     timer1.Enabled = false;
-                    UpdateXmlDate(CurrentTask, "Error:下载超时");
+                    UpdateXmlData(CurrentTask, "Error:下载超时");
                     break;
                 case DownFile.DownStatus.Finish:
                     //下载完成后进行安装，显示安装状态等
-                    UpdateXmlDate(CurrentTask, "Finish");
+                    UpdateXmlData(CurrentTask, "Finish");
                     if (CurrentTask.FileType.Contains("killapk"))
                     {
                         ShowUninstallMsg();
@@ -299,7 +299,7 @@ namespace VelviVan
                 lbMsg.Text = "卸载失败,请重新连接手机后再试!";
             }
             // The status record gets Finish, or the failure text lbMsg shows.
-            UpdateXmlDate(CurrentTask, IsOk ? "Finish" : lbMsg.Text);
+            UpdateXmlData(CurrentTask, IsOk ? "Finish" : lbMsg.Text);
             //显示完成页
             plDownOver.Visible = true;
             lbDownOverName.Text = CurrentTask.FileName;
@@ -373,7 +373,7 @@ namespace VelviVan
             // Only failures are written here. A success leaves the "Finish" status in place.
             if (!IsOk)
             {
-                UpdateXmlDate(CurrentTask, "Error:" + str);
+                UpdateXmlData(CurrentTask, "Error:" + str);
             }
         }
         /// <summary>
@@ -511,7 +511,7 @@ namespace VelviVan
 
                 if (!IsOk)
                 {
-                    UpdateXmlDate(CurrentTask, "Error:" + str);
+                    UpdateXmlData(CurrentTask, "Error:" + str);
                 }
             }
             catch { }
@@ -590,7 +590,7 @@ namespace VelviVan
         /// </summary>
         /// <param name="task"></param>
         /// <param name="Status"></param>
-        private void UpdateXmlDate(WebToPC task, string Status)
+        private void UpdateXmlData(WebToPC task, string Status)
         {
             // Status values written are "Start", "Stop", "Finish", "Error:" plus a message, or the
             // uninstall failure text.

@@ -11,7 +11,6 @@ namespace VelviVan
         private WebToPC CurrentTask;
         public TaskItemOver(WebToPC wp)
         {
-            CurrentTask = new WebToPC();
             CurrentTask = wp;
             InitializeComponent();
         }
