@@ -43,14 +43,14 @@ namespace BelriLin
                 // The list is built from the XML at apiPath before any package work, so the
                 // bundled package only affects later calls.
                 XmlToWebApi(RIlist, apiPath, Market);
-                string A_str = System.Windows.Forms.Application.StartupPath + "\\File\\webapi.zip";
+                string savedZip = System.Windows.Forms.Application.StartupPath + "\\File\\webapi.zip";
                 // A package already saved under the startup folder is copied next to the web API
                 // file and unpacked there, overwriting earlier files.
-                if (File.Exists(A_str))
+                if (File.Exists(savedZip))
                 {
-                    string B_str = System.IO.Path.GetDirectoryName(Config.GetWebApiFile()) + "\\webapi.zip";
-                    File.Copy(A_str, B_str, true);
-                    UnZipClass.UnZipFiles(B_str, true);
+                    string apiZip = System.IO.Path.GetDirectoryName(Config.GetWebApiFile()) + "\\webapi.zip";
+                    File.Copy(savedZip, apiZip, true);
+                    UnZipClass.UnZipFiles(apiZip, true);
                 }
                 // Fetches a fresh package in the background; it is only stored for the next run,
                 // not used for this list.

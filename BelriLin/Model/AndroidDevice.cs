@@ -13,7 +13,7 @@ namespace BelriLin.Model
 
         public object Clone()
         {
-            return (AndroidDevice)this.MemberwiseClone();
+            return this.MemberwiseClone();
         }
     }
 }
