@@ -42,7 +42,7 @@ namespace BelriLin
             {
                 // Saves the package as an "apk" file named by ApkId under FilePath; any exception
                 // from the download also yields false.
-                if (BelriLinHelper.DownFile(PhoneAddress + "/apps/download", FilePath, "apk", ApkId))
+                if (BelriLinHelper.DownFile(PhoneAddress + BelriLinHelper.DownloadApkUrl, FilePath, "apk", ApkId))
                     return true;
                 return false;
             }
@@ -64,7 +64,7 @@ namespace BelriLin
                 WebClient webpost = new WebClient();
                 // Sends the local file as a multipart POST to "/apps/install" and returns the
                 // reply decoded as UTF-8; an empty string means the request failed.
-                byte[] Result = webpost.UploadFile(new Uri(ServerPath + "/apps/install"),"POST",FilePath);
+                byte[] Result = webpost.UploadFile(new Uri(ServerPath + BelriLinHelper.InstallApkUrl),"POST",FilePath);
                 webpost.Dispose();
                 return System.Text.Encoding.UTF8.GetString(Result);
             }

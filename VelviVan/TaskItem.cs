@@ -351,7 +351,7 @@ namespace VelviVan
                 {
                     // After a successful push, the service on local port 2012 is asked to scan the
                     // file, giving its type and the temporary name.
-                    DeviceHelper.ScanFile(string.Format("http://127.0.0.1:2012/waiter/mediasan?type={0}&filename={1}", CurrentTask.FileType, Path.GetFileName(tempPath)));
+                    DeviceHelper.ScanFile(string.Format(BelriLinHelper.ScanFile, CurrentTask.FileType, Path.GetFileName(tempPath)));
                     str = "成功发送到手机!";
                     IsOk = true;
                 }

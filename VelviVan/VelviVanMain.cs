@@ -1906,7 +1906,7 @@ namespace VelviVan
             File.Copy(FilePath, TempFile);
             if (TalvirenAdbHelper.PushData(CurrentPhone.AdbName, TempFile, PhonePath,IsMorePhone))
             {
-                if (!String.IsNullOrEmpty(FilePath))DeviceHelper.ScanFile(string.Format("http://127.0.0.1:2012/waiter/mediasan?type={0}&filename={1}", FileType, Path.GetFileName(TempFile)));
+                if (!String.IsNullOrEmpty(FilePath))DeviceHelper.ScanFile(string.Format(BelriLinHelper.ScanFile, FileType, Path.GetFileName(TempFile)));
                 this.Invoke(new InvokeDelegateObject(ShowResult), "【" + Path.GetFileNameWithoutExtension(FilePath) + "】 安装成功!");
             }
             File.Delete(TempFile);
@@ -1971,7 +1971,7 @@ namespace VelviVan
                 MulticastMsg(a);
                 try
                 {
-                    List<AppModel> AppsList = BelriLin.Apps.GetAppsList(CurrentPhone.Address + "/apps/appbackuplistonpc");
+                    List<AppModel> AppsList = BelriLin.Apps.GetAppsList(CurrentPhone.Address + BelriLinHelper.UserApkUrl);
                     int ExportAppsCount = 0;
                     if (AppsList != null)
                     {

@@ -13,7 +13,7 @@ namespace BelriLin.Utility
         /// <summary>
         /// 厂商服务器
         /// </summary>
-        private const string VendorServer = "http://www.talviren.example/";
+        private const string VendorServer = BelriLinHelper.TalvirenAboutUs;
 
         public static string GetAdbFile()
         {
