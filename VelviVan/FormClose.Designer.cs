@@ -33,7 +33,7 @@ namespace VelviVan
                 {
                     mainForm.CloseConfig = new BelriLin.Model.ConfigInfo();
                 }
-                if (mainForm.CloseConfig.Alway == true)
+                if (mainForm.CloseConfig.Always == true)
                 {
                     //退出系统
                     if (mainForm.CloseConfig.IsClose)
@@ -100,11 +100,11 @@ namespace VelviVan
             }
             if (mainForm != null)
             {
-                mainForm.CloseConfig.Alway = cbSave.Checked;
+                mainForm.CloseConfig.Always = cbSave.Checked;
                 mainForm.CloseConfig.IsClose = false;
                 if (rbClose.Checked)
                     mainForm.CloseConfig.IsClose = true;
-                mainForm.CloseConfig.SavaConfig();
+                mainForm.CloseConfig.SaveConfig();
                 //退出系统
                 if (mainForm.CloseConfig.IsClose)
                 {

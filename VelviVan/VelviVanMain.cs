@@ -398,7 +398,7 @@ namespace VelviVan
         private void BtnClose_Click(object sender, EventArgs e)
         {
             CloseConfig = new ConfigInfo();
-            if (CloseConfig.Alway)
+            if (CloseConfig.Always)
             {
                 if (CloseConfig.IsClose)
                 {

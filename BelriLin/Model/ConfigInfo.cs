@@ -13,7 +13,7 @@ namespace BelriLin.Model
         /// <summary>
         /// 不再提示，总按保存的选择关闭
         /// </summary>
-        public bool Alway;
+        public bool Always;
         /// <summary>
         /// 退出程序，否则最小化到托盘
         /// </summary>
@@ -29,7 +29,7 @@ namespace BelriLin.Model
             try
             {
                 XmlDocument xmlDoc = Load();
-                Alway = Convert.ToBoolean(xmlDoc.DocumentElement["Alway"].GetAttribute("value"));
+                Always = Convert.ToBoolean(xmlDoc.DocumentElement["Alway"].GetAttribute("value"));
                 IsClose = Convert.ToBoolean(xmlDoc.DocumentElement["IsClose"].GetAttribute("value"));
             }
             catch
@@ -37,10 +37,10 @@ namespace BelriLin.Model
             }
         }
 
-        public void SavaConfig()
+        public void SaveConfig()
         {
             XmlDocument xmlDoc = Load();
-            xmlDoc.DocumentElement["Alway"].SetAttribute("value", Alway.ToString());
+            xmlDoc.DocumentElement["Alway"].SetAttribute("value", Always.ToString());
             xmlDoc.DocumentElement["IsClose"].SetAttribute("value", IsClose.ToString());
             xmlDoc.Save(ConfigPath);
         }

@@ -166,11 +166,11 @@ namespace VelviVan.Tests
             formClose.Get<RadioButton>("rbNotClose").Checked = true;
             formClose.Press("btnIsOk_Click");
             ConfigInfo saved = new ConfigInfo();
-            Assert.True(saved.Alway);
+            Assert.True(saved.Always);
             Assert.False(saved.IsClose);
             Assert.False(main.Visible);
-            saved.Alway = false;
-            saved.SavaConfig();
+            saved.Always = false;
+            saved.SaveConfig();
             formClose.Dispose();
             Ui.Close(main);
         }
