@@ -1676,7 +1676,7 @@ namespace VelviVan
                             }
                         }                       
                         //安装驱动
-                        string upResult = mDeviceMgr.mService.UpdateDrive(__filePath, instanceID);
+                        string upResult = mDeviceMgr.mService.UpdateDriver(__filePath, instanceID);
                         mDeviceMgr.IsInstallingDriver();
                         if (upResult.ToLower().Contains("successfully"))
                         {

@@ -199,12 +199,12 @@ namespace BelriLin.DeviceMgr
 			return mWorkDevice;
 		}
 
-		public bool RunPortMap(bool IsUserDevice)
+		public bool RunPortMap(bool isUseDevice)
 		{
 			// Both local and remote specs are built from the same Config.RunPort() value. A null
 			// from Execute (adb missing, timeout or failure) is the only false result; any adb
 			// error text still counts as success.
-			if (Execute("forward tcp" + Config.RunPort() + " tcp" + Config.RunPort(), IsUserDevice, 100) == null)
+			if (Execute("forward tcp" + Config.RunPort() + " tcp" + Config.RunPort(), isUseDevice, 100) == null)
 			{
 				return false;
 			}
@@ -502,7 +502,7 @@ namespace BelriLin.DeviceMgr
 			return result;
 		}
 
-		public string UnInstallApp(string UserDevice, string pkgName, bool isUseDevice)
+		public string UnInstallApp(string deviceName, string pkgName, bool isUseDevice)
 		{
 			string output = null;
 			bool useDevice = false;
@@ -513,10 +513,10 @@ namespace BelriLin.DeviceMgr
 				return "";
 			}
 			// A given device is selected before the command runs and stays selected afterwards.
-			if (!string.IsNullOrEmpty(UserDevice))
+			if (!string.IsNullOrEmpty(deviceName))
 			{
 				useDevice = true;
-				SetWorkDevice(UserDevice);
+				SetWorkDevice(deviceName);
 			}
 			try
 			{
@@ -557,7 +557,7 @@ namespace BelriLin.DeviceMgr
 		/// only when stdout is empty. Returns null when the command is empty, adb is missing, the
 		/// timeout elapses or an exception occurs.
 		/// </summary>
-		public string Execute(string cmd, bool IsUserDevice, int mDefaultTimeout)
+		public string Execute(string cmd, bool isUseDevice, int timeout)
 		{
 			if (string.IsNullOrEmpty(cmd))
 			{
@@ -571,7 +571,7 @@ namespace BelriLin.DeviceMgr
 			try
 			{
 				string arguments = cmd;
-				if (IsUserDevice)
+				if (isUseDevice)
 				{
 					// Without a selected device the -s option is left out and adb picks its own
 					// default target.
@@ -594,7 +594,7 @@ namespace BelriLin.DeviceMgr
 					string output = "";
 					// On timeout the process is killed and closed; the catch below keeps the null
 					// result if it has just exited.
-					if (!process.WaitForExit(mDefaultTimeout))
+					if (!process.WaitForExit(timeout))
 					{
 						result = null;
 						process.Kill();
@@ -707,7 +707,7 @@ namespace BelriLin.DeviceMgr
 		/// Waits without a time limit and returns true only for exit code 0. A declined elevation
 		/// prompt throws and is caught, so it returns false.
 		/// </summary>
-		public static bool StartupProcess(bool needAdminstartor, string filePath, string arguments)
+		public static bool StartupProcess(bool needAdministrator, string filePath, string arguments)
 		{
 			bool result = false;
 			try
@@ -718,7 +718,7 @@ namespace BelriLin.DeviceMgr
 				processStartInfo.UseShellExecute = true;
 				processStartInfo.WindowStyle = ProcessWindowStyle.Hidden;
 				processStartInfo.Arguments = arguments;
-				if (needAdminstartor)
+				if (needAdministrator)
 				{
 					// XP and Server 2003 get no "runas" verb, so nothing is elevated there.
 					if (WindowsHelper.GetWindowsVersion() == OSVersion.XP || WindowsHelper.GetWindowsVersion() == OSVersion.Server2003)
@@ -745,9 +745,9 @@ namespace BelriLin.DeviceMgr
 			return result;
 		}
 
-		public string UpdateDrive(string DriveInfFilePath, string DeviceID)
+		public string UpdateDriver(string DriverInfFilePath, string DeviceID)
 		{
-			string cmd = " update \"" + DriveInfFilePath + "\"  \"" + DeviceID + "\" ";
+			string cmd = " update \"" + DriverInfFilePath + "\"  \"" + DeviceID + "\" ";
 			return DevconExecute(cmd, 60000);
 		}
 
