@@ -1623,45 +1623,45 @@ namespace VelviVan
             try
             {
                 BelriLin.Utility.Log.WriteLog("[InstallDriver]:Install Driver");
-                string __fullPath = BelriLin.Utility.Config.GetDriverLocalPath(Path.GetFileName(CurrentAndroidDevice.physicalDevice.DriverPath));
-                string __filePath = BelriLin.Utility.Config.GetDriverLocalPath(CurrentAndroidDevice.physicalDevice.DriverFile);
+                string packagePath = BelriLin.Utility.Config.GetDriverLocalPath(Path.GetFileName(CurrentAndroidDevice.physicalDevice.DriverPath));
+                string driverFile = BelriLin.Utility.Config.GetDriverLocalPath(CurrentAndroidDevice.physicalDevice.DriverFile);
                 
                 //无效地文件判断
-                if (!File.Exists(__fullPath))
+                if (!File.Exists(packagePath))
                 {
                     BelriLin.Utility.Log.WriteLog("[InstallDriver]:Device File exists");
                     MulticastMsg(new CallbackMessageEventArgs("ConnectErrorUI"));
                     return;
                 }
                 String instanceID = "";
-                FileInfo ExlFile = new FileInfo(__fullPath);
-                if (ExlFile.Length < 100000)
+                FileInfo packageInfo = new FileInfo(packagePath);
+                if (packageInfo.Length < 100000)
                 {
                     BelriLin.Utility.Log.WriteLog("[InstallDriver]:Device File length less than 100k");
                     MulticastMsg(new CallbackMessageEventArgs("ConnectErrorUI"));
                     return;
                 }
-                if (Path.GetExtension(__fullPath) == ".zip")
+                if (Path.GetExtension(packagePath) == ".zip")
                 {
                     //解压缩安装包
                     BelriLin.Utility.Log.WriteLog("[InstallDriver]: Unzip device file");
-                    BelriLin.UnZipClass.UnZipFiles(__fullPath, false);
+                    BelriLin.UnZipClass.UnZipFiles(packagePath, false);
                     //解压缩后无效文件判断
-                    if (!File.Exists(__filePath))
+                    if (!File.Exists(driverFile))
                     {
                         BelriLin.Utility.Log.WriteLog("[InstallDriver]: Unzip device start file");
                         MulticastMsg(new CallbackMessageEventArgs("ConnectErrorUI"));
                         return;
                     }
-                    FileInfo JarFile = new FileInfo(__filePath);
-                    if (JarFile.Length < 1000)
+                    FileInfo driverFileInfo = new FileInfo(driverFile);
+                    if (driverFileInfo.Length < 1000)
                     {
                         BelriLin.Utility.Log.WriteLog("[InstallDriver]:Device start file length less than 1k");
                         MulticastMsg(new CallbackMessageEventArgs("ConnectErrorUI"));
                         return;
                     }
                     //获取解压缩地址成功，并验证有效性
-                    if (Path.GetExtension(__filePath).ToLower() == ".inf")
+                    if (Path.GetExtension(driverFile).ToLower() == ".inf")
                     {
                         //获取驱动列表
                         BelriLin.Utility.Log.WriteLog("[InstallDriver]:Device start file is INF");
@@ -1676,7 +1676,7 @@ namespace VelviVan
                             }
                         }                       
                         //安装驱动
-                        string upResult = mDeviceMgr.mService.UpdateDriver(__filePath, instanceID);
+                        string upResult = mDeviceMgr.mService.UpdateDriver(driverFile, instanceID);
                         mDeviceMgr.IsInstallingDriver();
                         if (upResult.ToLower().Contains("successfully"))
                         {
@@ -1724,7 +1724,7 @@ namespace VelviVan
                 //所安装的文件为可执行文件
                 BelriLin.Utility.Log.WriteLog("[InstallDriver]:Device start file is exe");
                 MessageBoxAdm.ShowBox("安豆苗提示", "请按照驱动软件提示完成安装驱动过程,安装成功后如无法连接，请重新插拔下手机！", true);
-                Process.Start(__filePath);
+                Process.Start(driverFile);
                 MulticastMsg(new CallbackMessageEventArgs("NotFindDeviceUI"));
             }
             catch (Exception e)
