@@ -298,8 +298,9 @@ namespace VelviVan
                 IsOk = false;
                 lbMsg.Text = "卸载失败,请重新连接手机后再试!";
             }
-            // The status record gets Finish, or the failure text lbMsg shows.
-            UpdateXmlData(CurrentTask, IsOk ? "Finish" : lbMsg.Text);
+            // A finished uninstall already has its Finish record; a failure records the text lbMsg
+            // shows.
+            if (!IsOk) UpdateXmlData(CurrentTask, lbMsg.Text);
             //显示完成页
             plDownOver.Visible = true;
             lbDownOverName.Text = CurrentTask.FileName;

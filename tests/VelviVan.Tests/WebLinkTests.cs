@@ -63,6 +63,7 @@ namespace VelviVan.Tests
             Assert.Contains("com.example.vvtestplayer", phone.Packages);
             Assert.DoesNotContain("com.example.notes", phone.Packages);
             Assert.Equal("Finish", Status("vvtestplayer"));
+            Assert.Equal("Finish", Status("vvtestnotes"));
             Ui.Close(main);
         }
 
